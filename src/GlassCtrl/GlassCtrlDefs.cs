@@ -1,0 +1,39 @@
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using GfxLib;
+
+namespace GlassCtrl
+{
+    /// <summary>
+    /// Numbering starts at one; the following members count up to three.
+    /// </summary>
+    public enum TDefaultRendering
+    {
+        DrawAll = 1,
+        BorderImageText,
+        ImageText
+    }
+
+    public enum TOverRendering
+    {
+        DrawGlow = 1,
+        DrawAll,
+        DrawAllWithGlow
+    }
+
+    /// <summary>
+    /// Separate from the MiscCtrl BlinkState with equal values; casting is needed between them.
+    /// </summary>
+    public enum BlinkState
+    {
+        Show = 1,
+        Hide
+    }
+
+    public enum TOrientation
+    {
+        Vertical,
+        Horizontal
+    }
+}
