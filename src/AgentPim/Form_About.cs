@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Ctrls.Properties;
+using static Ctrls.Properties;
 
 namespace AgentPim
 {

@@ -151,7 +151,7 @@ namespace CommonLib
             {
                 // ASubDir is appended as-is, so it must include any separator the base path lacks.
                 // It is created first so that GetFiles does not throw on a missing folder.
-                string fDefaultDir = CommonLib.AppLib.Path.VelviRelTempDir();
+                string fDefaultDir = AppLib.Path.VelviRelTempDir();
                 if (ASubDir != string.Empty)
                 {
                     fDefaultDir += ASubDir;

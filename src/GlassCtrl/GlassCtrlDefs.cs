@@ -31,6 +31,22 @@ namespace GlassCtrl
         Hide
     }
 
+    /// <summary>
+    /// Position du texte et de l'image dans le contrôle : trois lignes de trois colonnes.
+    /// </summary>
+    public enum TAlignment
+    {
+        TopLeft,
+        TopCenter,
+        TopRight,
+        MiddleLeft,
+        MiddleCenter,
+        MiddleRight,
+        BottomLeft,
+        BottomCenter,
+        BottomRight
+    }
+
     public enum TOrientation
     {
         Vertical,

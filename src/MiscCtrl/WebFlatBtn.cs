@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Drawing.Design;
-using Ctrls.Properties;
+using static Ctrls.Properties;
 using GfxLib;
 
 namespace MiscCtrl
