@@ -188,6 +188,14 @@ namespace AppLib     // Personalisée
             return Result;
         }
 
+        // Mise à jour des tables d'informations : crée ce qui manque, sans toucher aux données
+        public static bool Update()
+        {
+            DataBaseLib.DB.Execute("CREATE TABLE IF NOT EXISTS Agenda (Id INTEGER PRIMARY KEY, Title TEXT, StartDate TEXT, AlarmDate TEXT, Alarm INTEGER)");
+            DataBaseLib.DB.Execute("CREATE TABLE IF NOT EXISTS Info (Name TEXT PRIMARY KEY, Value TEXT)");
+            return true;
+        }
+
         public static bool Copy(string aSourceDataDir, string aDestinationDataDir)
         {
             bool Result = false;

@@ -286,6 +286,26 @@ namespace Ctrls
 			}
 
 			/// <summary>
+			/// Peint le dégradé dans ARect élargi de Margin, de Color1 vers Color2 selon le mode ; les
+			/// modes centrés placent Color2 au milieu et Color1 sur les bords.
+			/// </summary>
+			public void Paint(Graphics g, Rectangle ARect)
+			{
+				Rectangle _Rect = new Rectangle(ARect.X + Margin.X, ARect.Y + Margin.Y, ARect.Width + Margin.Width, ARect.Height + Margin.Height);
+				if (_Rect.Width <= 0 || _Rect.Height <= 0) return;
+				System.Drawing.Drawing2D.LinearGradientMode _Mode = System.Drawing.Drawing2D.LinearGradientMode.Horizontal;
+				if (GradientMode == Mode.Vertical || GradientMode == Mode.CenterVertical) _Mode = System.Drawing.Drawing2D.LinearGradientMode.Vertical;
+				else if (GradientMode == Mode.ForwardDiagonal) _Mode = System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal;
+				else if (GradientMode == Mode.BackwardDiagonal) _Mode = System.Drawing.Drawing2D.LinearGradientMode.BackwardDiagonal;
+				using (System.Drawing.Drawing2D.LinearGradientBrush _Brush = new System.Drawing.Drawing2D.LinearGradientBrush(_Rect, Color1, Color2, _Mode))
+				{
+					if (GradientMode == Mode.CenterHorizontal || GradientMode == Mode.CenterVertical)
+						_Brush.Blend = new System.Drawing.Drawing2D.Blend { Factors = new float[] { 0f, 1f, 0f }, Positions = new float[] { 0f, 0.5f, 1f } };
+					g.FillRectangle(_Brush, _Rect);
+				}
+			}
+
+			/// <summary>
 			/// The numbers are set explicitly. Serialization stores an enum by its number, so
 			/// renumbering would change what saved values mean.
 			/// </summary>
