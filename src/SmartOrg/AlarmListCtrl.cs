@@ -226,7 +226,7 @@ namespace SmartOrg.Components
         {
             int _Id = DataBaseLib.DataGrid.GetSelectedRowId(Grid);
             if (_Id == -1) return;
-            Grid.Rows.RemoveAt(Grid.SelectedRows[0].Index);
+            ((DataRowView)Grid.SelectedRows[0].DataBoundItem).Row.Delete();
             Remove?.Invoke(this, new ListEventArgs(_Id));
         }
 
