@@ -1315,6 +1315,9 @@ namespace MiscCtrl
         }
         public void Delete(int _Id)
         {
+            Items.RemoveAll(i => i.Id == _Id);
+            CheckVerticalScrollBar();
+            Invalidate();
         }
         #endregion
         #region Evénements

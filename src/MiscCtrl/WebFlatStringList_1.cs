@@ -1008,6 +1008,9 @@ namespace MiscCtrl
 
         public void Delete(int _Id)
         {
+            int _Index = GetIndexFromId(_Id);
+            if (_Index > -1) Items.RemoveAt(_Index);
+            this.Invalidate();
         }
         #endregion
 

@@ -56,7 +56,7 @@ namespace XmlConfigLib
                 XmlElement _Child = _Node as XmlElement;
                 if (_Child == null) continue;
                 CleanUp(_Child);
-                if (!_Child.HasChildNodes) AElement.RemoveChild(_Child);
+                if (_Child.InnerText == "") AElement.RemoveChild(_Child);
             }
         }
 

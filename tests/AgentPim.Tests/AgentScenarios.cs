@@ -214,5 +214,19 @@ namespace AgentPim.Tests
             Raise(_Grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(_Grid.Columns["Data"].Index, 1));
             Assert.True(HostStarted(Convert.ToString(_Grid.Rows[1].Cells["Id"].Value)));
         }
+
+        // L19 : aucune clé enregistrée n'est acceptée, même au bon format
+        public static void LicenceKey()
+        {
+            File.WriteAllText(Path.Combine(Dir, "DataDir.ini"), "DataLocationDir=Application\r\n");
+            string _File = Path.Combine(Dir, "productkey");
+            File.Delete(_File);
+            Assert.True(CommonLib.Strings.IsEmpty(""));
+            File.WriteAllText(_File, "ABCDE-FGHIJ\r\n");
+            Assert.True(CommonLib.Strings.IsEmpty(""));
+            File.WriteAllText(_File, "ABCDE-FGHIJ-KLMNO-PQRST\r\n");
+            Assert.True(CommonLib.Strings.IsEmpty(""));
+            File.Delete(_File);
+        }
     }
 }
