@@ -36,7 +36,7 @@ namespace GlassCtrl
 			// Fill all ctrl's background
 			graphics.FillRectangle(new SolidBrush(ABackColor), new Rectangle(0, 0, (int)ASize.Width, (int)ASize.Height));
 		  // Render Default body
-			if(!((ADefaultRendering == TDefaultRendering.DrawAll) || 
+			if(((ADefaultRendering == TDefaultRendering.DrawAll) || 
 				((AState == TState.Over) && ((AOverRendering == TOverRendering.DrawAll) || 
 				(AOverRendering == TOverRendering.DrawAllWithGlow))) || 
 				(AState == TState.Press))) 
@@ -51,8 +51,8 @@ namespace GlassCtrl
 				int a2 = AAlpha;
 				int a3 = AAlpha;
 				int a4 = AAlpha;
-				// Because the enclosing test excludes Over with DrawAll or DrawAllWithGlow, this
-				// block never runs here, and the four fill colours keep their own alpha.
+				// Hovering with DrawAll or DrawAllWithGlow gives the fill colours AAlpha, bounded by
+				// their own alpha.
 				if((AState == TState.Over) && 
 					((AOverRendering == TOverRendering.DrawAll) || (AOverRendering == TOverRendering.DrawAllWithGlow)) 
 					&& (AAlpha > -1)) 
@@ -82,9 +82,9 @@ namespace GlassCtrl
 				else if((AState != TState.Over))
 				{
 					{
-						// This branch cannot be reached, since Press already skips the whole body;
-						// the zeroed ABorderInnerWidth therefore never reaches the frame code
-						// below.
+						// Pressed: the top is darkened and the zeroed ABorderInnerWidth reaches the
+						// frame code below.
+						//
 						if(AState == TState.Press)
 						{
 							ABorderInnerWidth = 0;
@@ -123,10 +123,10 @@ namespace GlassCtrl
 					aBottomRound == true ? TPosition.Bottom : 0
 					);
 			}		
-			// The frame is skipped under the same conditions as the body, and also when
-			// ADefaultRendering is BorderImageText, so that mode leaves only image and text on the
+			// The frame is drawn under the same conditions as the body, and also when
+			// ADefaultRendering is BorderImageText; ImageText leaves only image and text on the
 			// background.
-			if(!((ADefaultRendering == TDefaultRendering.DrawAll) || 
+			if(((ADefaultRendering == TDefaultRendering.DrawAll) || 
 				(ADefaultRendering == TDefaultRendering.BorderImageText) ||
 				((AState == TState.Over) && 
 				((AOverRendering == TOverRendering.DrawAll) ||	
@@ -153,8 +153,8 @@ namespace GlassCtrl
 				int a2 = AAlpha;
 				int a3 = AAlpha;
 				int a4 = AAlpha;
-				// As with the body, this override cannot take effect because the surrounding test
-				// excludes the Over modes it checks for.
+				// As with the body, hovering with DrawAll or DrawAllWithGlow gives the border colours
+				// AAlpha.
 				if((AState == TState.Over) && 
 					((AOverRendering == TOverRendering.DrawAll) || 
 					(AOverRendering == TOverRendering.DrawAllWithGlow)) && 
@@ -524,7 +524,7 @@ namespace GlassCtrl
 			// Fill all ctrl's background
 			e.FillRectangle(new SolidBrush(ABackColor), new Rectangle(0, 0, (int)ASize.Width, (int)ASize.Height));
 		  // Render Default body
-			if(!((ADefaultRendering == TDefaultRendering.DrawAll) || 
+			if(((ADefaultRendering == TDefaultRendering.DrawAll) || 
 				((AState == TState.Over) && ((AOverRendering == TOverRendering.DrawAll) || 
 				(AOverRendering == TOverRendering.DrawAllWithGlow))) || 
 				(AState == TState.Press))) 
@@ -597,7 +597,7 @@ namespace GlassCtrl
 					aBottomRound == true ? TPosition.Bottom : 0
 					);
 			}		
-			if(!((ADefaultRendering == TDefaultRendering.DrawAll) || 
+			if(((ADefaultRendering == TDefaultRendering.DrawAll) || 
 				(ADefaultRendering == TDefaultRendering.BorderImageText) ||
 				((AState == TState.Over) && 
 				((AOverRendering == TOverRendering.DrawAll) ||	

@@ -194,12 +194,15 @@ namespace AgentPim.Tests
         }
 
         [Fact]
-        public void L10_GlassDrawsTheImageAndGreysEverythingWhenDisabled()
+        public void L10_GlassDrawsBodyAndImageAndGreysThemWhenDisabled()
         {
-            Assert.True(Has((Bitmap)Glass(true), IsRed));
+            Bitmap _Enabled = (Bitmap)Glass(true);
+            Assert.True(Has(_Enabled, IsRed));
+            Assert.True(Has(_Enabled, c => c.B > c.R + 40));
             Bitmap _Disabled = (Bitmap)Glass(false);
             Assert.False(Has(_Disabled, IsRed));
-            Assert.False(Has(_Disabled, c => c.A == 255 && c.B > c.R + 40));
+            Assert.False(Has(_Disabled, c => c.B > c.R + 40));
+            Assert.True(Has(_Disabled, c => IsGrey(c) && c.R < 220));
         }
 
         [Fact]
