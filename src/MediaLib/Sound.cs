@@ -14,9 +14,16 @@ namespace MediaLib.Sound
         {
             Thread _Thread = new Thread(() =>
             {
-                using (MemoryStream _Wave = Decode(AFileName))
-                using (System.Media.SoundPlayer _Player = new System.Media.SoundPlayer(_Wave))
-                    _Player.PlaySync();
+                // Un fichier illisible ne joue rien, sans arrêter l'application
+                try
+                {
+                    using (MemoryStream _Wave = Decode(AFileName))
+                    using (System.Media.SoundPlayer _Player = new System.Media.SoundPlayer(_Wave))
+                        _Player.PlaySync();
+                }
+                catch (Exception)
+                {
+                }
             });
             _Thread.IsBackground = true;
             _Thread.Start();

@@ -151,6 +151,18 @@ namespace AgentPim.Tests
             System.Threading.Thread.Sleep(1000);
         }
 
+        // A2 : un fichier son illisible ne joue rien et l'agent continue
+        public static void AlarmSoundUnreadable()
+        {
+            MainForm _Form = StartAgent();
+            Config.AlarmSoundActive = true;
+            Config.AlarmSoundFileName = Path.Combine(Dir, "AgentConfig.xml");
+            AddDueAlarms(1);
+            Tick(Get<Timer>(_Form, "Timer_AgendaAlarm"));
+            System.Threading.Thread.Sleep(2000);
+            Assert.False(_Form.IsDisposed);
+        }
+
         // A7
         public static void About()
         {

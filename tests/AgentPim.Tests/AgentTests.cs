@@ -18,6 +18,7 @@ namespace AgentPim.Tests
             // 0,3 s de son décodé : bien plus que l'entête d'un fichier vide
             Assert.True(new System.IO.FileInfo(AgentProcess.SoundFile).Length > 1000);
         }
+        [Fact] public void A2_UnreadableSoundFileLeavesAgentRunning() => AgentProcess.Run(nameof(AgentScenarios.AlarmSoundUnreadable));
         [Fact] public void A3_DismissDisablesAndShrinksThenHides() => AgentProcess.Run(nameof(AgentScenarios.Dismiss));
         [Fact] public void A4_CloseButtonSlidesDownAndResumesScan() => AgentProcess.Run(nameof(AgentScenarios.CloseButton));
         [Fact] public void A5_LaunchItemStartsHost() => AgentProcess.Run(nameof(AgentScenarios.LaunchHost));
