@@ -62,7 +62,7 @@ namespace ControlsExample
             _ItemCombo.Add(1, "Urgent", Color.White, Color.Red);
             _ItemCombo.Add(2, "Normal", Color.Black, Color.LightGreen);
             _ItemCombo.SelectedIndex = 0;
-            var _ModCombo = new ModComboBox { Location = new Point(410, 260), Width = 190 };
+            var _ModCombo = new ModComboBox { Location = new Point(410, 260), Width = 190, DrawMode = DrawMode.OwnerDrawFixed, DropDownStyle = ComboBoxStyle.DropDownList };
             _ModCombo.Items.AddRange(new object[] { new ModComboBoxItem("Jour"), new ModComboBoxItem("Semaine") });
 
             var _Grid = new CustomGrid.ModDataGridView { Location = new Point(10, 300), Size = new Size(440, 250), RowHeadersVisible = false, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
