@@ -178,7 +178,6 @@ namespace SmartOrg.Components
             if (!string.IsNullOrEmpty(XmlDataSetString))
                 _DataSet.ReadXml(new StringReader(XmlDataSetString));
             Grid.DataSource = _DataSet.Tables.Count > 0 ? _DataSet.Tables[0] : null;
-            foreach (DataGridViewRow _Row in Grid.Rows) _Row.Height = RowHeight;
             ApplyColumns();
             if (!EnableSortColumns) DataBaseLib.DataGrid.DisableColumnSort(Grid);
             if (AId != -1 && Grid.Rows.Count > 0) DataBaseLib.DataGrid.MoveToIndex(Grid, AId);
@@ -211,7 +210,7 @@ namespace SmartOrg.Components
                     _TextRect = new Rectangle(_TextRect.Left + _Image.Width + 8, _TextRect.Top, _TextRect.Width - _Image.Width - 8, _TextRect.Height);
                 }
             }
-            GfxLib.Draw.TextRectWithShadow(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font ?? GridFont, Color.Black, Color.FromArgb(20, 0, 0, 0), 1, _TextRect, ContentAlignment.MiddleLeft, System.Drawing.Text.TextRenderingHint.ClearTypeGridFit, StringTrimming.EllipsisCharacter);
+            GfxLib.Draw.TextRectWithShadow(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, Color.Black, Color.FromArgb(20, 0, 0, 0), 1, _TextRect, ContentAlignment.MiddleLeft, System.Drawing.Text.TextRenderingHint.ClearTypeGridFit, StringTrimming.EllipsisCharacter);
             e.Handled = true;
         }
 

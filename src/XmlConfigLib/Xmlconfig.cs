@@ -73,13 +73,7 @@ namespace XmlConfigLib
             private XmlElement Parent;
             private string Path;
 
-            internal Setting(XmlElement AParent)
-            {
-                Parent = AParent;
-                Path = "";
-            }
-
-            private Setting(XmlElement AParent, string APath)
+            internal Setting(XmlElement AParent, string APath = "")
             {
                 Parent = AParent;
                 Path = APath;
