@@ -22,18 +22,13 @@ namespace GfxLib
             return _Result;
         }
 
-        private static int Bound(int AValue)
-        {
-            return Math.Max(0, Math.Min(255, AValue));
-        }
-
         /// <summary>
         /// Image en niveaux de gris dont l'opacité est décalée de AAlpha (négatif : plus
         /// transparente).
         /// </summary>
         public static Bitmap GrayScale(Image AImage, int AAlpha)
         {
-            return Transform(AImage, c => Color.FromArgb(Bound(c.A + AAlpha), Misc.GetGrayScaleColor(c, 0)));
+            return Transform(AImage, c => Color.FromArgb(Misc.Bound(c.A + AAlpha), Misc.GetGrayScaleColor(c, 0)));
         }
 
         /// <summary>
@@ -50,7 +45,7 @@ namespace GfxLib
         /// </summary>
         public static Bitmap AlphaChange(Image AImage, int AAlpha)
         {
-            return Transform(AImage, c => Color.FromArgb(Bound(c.A + AAlpha), c));
+            return Transform(AImage, c => Color.FromArgb(Misc.Bound(c.A + AAlpha), c));
         }
 
         /// <summary>
@@ -66,7 +61,7 @@ namespace GfxLib
         /// </summary>
         public static Bitmap Opacity(Image AImage, float AOpacity)
         {
-            return Transform(AImage, c => Color.FromArgb(Bound((int)Math.Round(c.A * AOpacity / 100f)), c));
+            return Transform(AImage, c => Color.FromArgb(Misc.Bound((int)Math.Round(c.A * AOpacity / 100f)), c));
         }
     }
 }

@@ -20,10 +20,13 @@ namespace GfxLib
         /// </summary>
         public static Color ChangeContrastColor(Color AColor, int AValue)
         {
-            return Color.FromArgb(AColor.A,
-                Math.Max(0, Math.Min(255, AColor.R + AValue)),
-                Math.Max(0, Math.Min(255, AColor.G + AValue)),
-                Math.Max(0, Math.Min(255, AColor.B + AValue)));
+            return Color.FromArgb(AColor.A, Bound(AColor.R + AValue), Bound(AColor.G + AValue), Bound(AColor.B + AValue));
+        }
+
+        // Composante de couleur bornée de 0 à 255
+        internal static int Bound(int AValue)
+        {
+            return Math.Max(0, Math.Min(255, AValue));
         }
 
         public static bool PointIsInRectangle(Point APoint, Rectangle ARect)

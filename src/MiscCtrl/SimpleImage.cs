@@ -94,7 +94,12 @@ namespace MiscCtrl {
             // L'état désactivé l'emporte sur la phase cachée du clignotement.
             if (!Enabled) _Image = GfxLib.Images.GrayScale(_Image, DisableContrast);
             else if (ImageBlink && ImageBlinkState == BlinkState.Hide) _Image = GfxLib.Images.GrayScale(_Image, BlinkStateHideContrast);
-            if (Opacity != 100f) _Image = GfxLib.Images.Opacity(_Image, Opacity);
+            if (Opacity != 100f) {
+                Image _Faded = GfxLib.Images.Opacity(_Image, Opacity);
+                // L'image grise intermédiaire n'est plus utile
+                if (_Image != Image) _Image.Dispose();
+                _Image = _Faded;
+            }
             e.Graphics.DrawImage(_Image, ClientRectangle);
             if (_Image != Image) _Image.Dispose();
         }
