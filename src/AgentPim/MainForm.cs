@@ -142,9 +142,9 @@ namespace AgentPim
             }
             else
             {
-                // Scanning pauses while the window is shown. The timer is restarted only when no
-                // alarm is found or when HideWindow runs, so the same alarms are not reloaded
-                // while the user is reading them.
+                // Scanning pauses while the window is shown. The timer is restarted when no alarm
+                // is found, when the database is busy or when HideWindow runs, so the same alarms
+                // are not reloaded while the user is reading them.
                 Timer_AgendaAlarm.Enabled = false;
                 //
                 // Si la base de donnée ne se fait pas utiliser...
@@ -194,6 +194,8 @@ namespace AgentPim
                     else
                         Timer_AgendaAlarm.Enabled = true;
                 }
+                else
+                    Timer_AgendaAlarm.Enabled = true; // Base occupée : nouvel essai au prochain passage
             }
         }
         // ------------------------------------------------ Timer Mouvement de la fenêtre -----------------------------------------
