@@ -210,8 +210,7 @@ namespace CommonLib
         {
             string[] Days = { "Lundi   ", "Mardi   ", "Mercredi", "Jeudi   ", "Vendredi", "Samedi  ", "Dimanche" };
 
-            // The upper bound accepts 8, which is past the end of the seven-entry array.
-            if ((aDay >= 1) && (aDay <= 8))
+            if ((aDay >= 1) && (aDay <= 7))
             {
                 if ((aLength <= 0) || (aLength >= 8)) return Days[aDay - 1].TrimEnd(' ');
                 else return Days[aDay - 1].Substring(0, aLength).TrimEnd(' ');
@@ -288,7 +287,8 @@ namespace CommonLib
         /// </summary>
         public static int GetWeekNumber(DateTime ADate)
         {
-            int result = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(ADate, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+            // The Thursday of the week decides its year, as ISO does.
+            int result = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(ADate.AddDays(4 - GetDayOfWeekNumber(ADate)), System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
             return result;
         }
 
@@ -319,9 +319,8 @@ namespace CommonLib
                 if (System.DateTime.Now.Year >= fDate.Year)
                 {
                     fAnnees = System.DateTime.Now.Year - fDate.Year;
-                    // Only the month is compared, not the day, so within the birth month the year
-                    // count can be one too high until the birthday arrives.
-                    if (System.DateTime.Now.Month < fDate.Month) fAnnees--;
+                    // Within the birth month, the day decides whether the birthday has arrived.
+                    if ((System.DateTime.Now.Month < fDate.Month) || ((System.DateTime.Now.Month == fDate.Month) && (System.DateTime.Now.Day < fDate.Day))) fAnnees--;
                 }
                 else fAnnees = 0;
 
@@ -456,9 +455,8 @@ namespace CommonLib
 
         public static bool IsInSameWeek(DateTime aDate1, DateTime aDate2)
         {
-            // Compares week numbers only, so the same week number in different years also counts
-            // as the same week.
-            return GetWeekNumber(aDate1) == GetWeekNumber(aDate2);
+            // Same Monday, so the same week number in different years does not count.
+            return GetFirstDayOfWeek(aDate1).Date == GetFirstDayOfWeek(aDate2).Date;
         }
 
         public static System.DateTime StringToShortDate(string _DateStr)

@@ -34,10 +34,11 @@ namespace CommonLib
         public static DriveType GetDriveType(string _DriveLetter)
         {
             DriveType result = DriveType.Unknown;
-            ManagementObject mo = new ManagementObject("win32_logicaldisk.deviceid=\"" + _DriveLetter + ":\"");
-            mo.Get();
-            result = (DriveType)System.Convert.ToInt32(mo.Properties["DriveType"].Value);
-            mo.Dispose();
+            using (ManagementObject mo = new ManagementObject("win32_logicaldisk.deviceid=\"" + _DriveLetter + ":\""))
+            {
+                mo.Get();
+                result = (DriveType)System.Convert.ToInt32(mo.Properties["DriveType"].Value);
+            }
             return result;
         }
 

@@ -12,7 +12,7 @@ namespace CommonLib
             string result = string.Empty;
             if (System.IO.File.Exists(AFileName))
             {
-                result = System.Diagnostics.FileVersionInfo.GetVersionInfo(AFileName).FileVersion.ToString();
+                result = System.Diagnostics.FileVersionInfo.GetVersionInfo(AFileName).FileVersion ?? string.Empty;
             }
             return result;
         }

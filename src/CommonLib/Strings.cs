@@ -59,7 +59,7 @@ namespace CommonLib
             {
                 // The cut keeps one character past the match, so aStr is handled as a single
                 // character.
-                string _ResultStr1 = aValue.Replace(aValue.Substring(0, aValue.IndexOf(aStr) + 1), "");
+                string _ResultStr1 = aValue.Substring(aValue.IndexOf(aStr) + 1);
                 if (_ResultStr1.IndexOf(aStr) > -1)
                 {
                     _ResultStr1 = _ResultStr1.Replace(_ResultStr1.Substring(_ResultStr1.IndexOf(aStr), _ResultStr1.Length - _ResultStr1.IndexOf(aStr)), "");
@@ -312,9 +312,9 @@ namespace CommonLib
         {
             bool _Letter;
             _Letter = false;
-            // Passes when the lowercased text, with accents removed, occurs in the alphabet that
-            // starts with a space. A single letter or a space gives true.
-            if (GetIndexFromAlphaChar(AccentReplace(_Str)) > -1)
+            // Passes when each lowercased character, with accents removed, occurs in the alphabet
+            // that starts with a space, so spaces pass too.
+            if (Array.TrueForAll(AccentReplace(_Str).ToCharArray(), c => GetIndexFromAlphaChar(c.ToString()) > -1))
             {
                 _Letter = true;
             }
@@ -514,7 +514,7 @@ namespace CommonLib
         // Renvoi la lettre alphabétique
         public static string GetAlphaCharFromIndex(int ANum)
         {
-            string Alpha = " abcdefghIjklmnopqrstuvwxyz";
+            string Alpha = " abcdefghijklmnopqrstuvwxyz";
             // Index 0 is the space, which the trim turns into "". 1 gives "a". Indexes past 26
             // throw.
             string aChar = Alpha[ANum].ToString().Trim();

@@ -81,7 +81,7 @@ namespace CommonLib
         {
             int _Size = 0;
             for (int i = 0; i <= Lines.Count - 1; i++)
-                if (Lines[i].IndexOf("*") > -1) _Size++;
+                if (Lines[i].IndexOf("=") > -1 && Lines[i].IndexOf("*") > -1) _Size++;
             string[] _Str = new string[_Size];
             if (_Size > 0)
             {

@@ -53,9 +53,6 @@ namespace CommonLib
                     if (System.Convert.ToInt32(tVersion) >= aVersion)
                         toto = true;
                 }
-                // Shows the parsed string in a dialog on every call where the version has at least
-                // three characters, whatever the result.
-                System.Windows.Forms.MessageBox.Show("]" + tVersion + "[");
             }
             return toto;
         }

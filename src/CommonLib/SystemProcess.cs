@@ -161,8 +161,6 @@ namespace CommonLib
                 // si l'application est en cours d'utilisation
                 if (_Proc.MainWindowHandle.ToInt32() == _Handle)
                 {
-                    // Shows a dialog for every match before returning the title.
-                    MessageBox.Show(_Proc.MainWindowHandle.ToInt32().ToString() + ":" + _Handle.ToString());
                     _Result = _Proc.MainWindowTitle;
                 }
             }
