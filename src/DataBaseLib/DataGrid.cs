@@ -148,9 +148,9 @@ namespace DataBaseLib
 			                            break;
 			                        }
 			                    }
-			                    // Frozen columns cannot be used as the first scrolling column, so
-			                    // the scroll is skipped for them.
-			                    if (!AGrid.Columns[lFirstVisible].Frozen) AGrid.FirstDisplayedScrollingColumnIndex = lFirstVisible;
+			                    // Frozen or hidden columns cannot be used as the first scrolling
+			                    // column, so the scroll is skipped for them.
+			                    if (!AGrid.Columns[lFirstVisible].Frozen && AGrid.Columns[lFirstVisible].Visible) AGrid.FirstDisplayedScrollingColumnIndex = lFirstVisible;
 			                    foreach (object lObjColumnItem in AGrid.Columns) {
 			                        lColumnItem = (System.Windows.Forms.DataGridViewColumn)lObjColumnItem;
 			                        lColumnItem.Visible = false;
@@ -192,8 +192,9 @@ namespace DataBaseLib
 			        }
 		
 		        /// <summary>
-		        /// Each visible column adds an entry of the form "DisplayIndex=ColumnIndex", and
-		        /// the first entry after sorting is read. The result stays -1 when no column is
+		        /// Each visible column adds an entry of the form "DisplayIndex=ColumnIndex", with
+		        /// DisplayIndex zero-padded so that the text sort follows the numbers, and the first
+		        /// entry after sorting is read. The result stays -1 when no column is
 		        /// visible or the value read is not numeric.
 		        /// </summary>
 		        public static int GetFirstVisibleColumnIndex(System.Windows.Forms.DataGridView _Grid)
@@ -201,7 +202,7 @@ namespace DataBaseLib
 			            int lReturnValue = -1;
 			            StringsList lSl = new StringsList();
 			            for (int f = 0; f <= _Grid.Columns.Count - 1; f++) {
-			                if (_Grid.Columns[f].Visible) lSl.Lines.Add(_Grid.Columns[f].DisplayIndex.ToString() + "=" + f.ToString());
+			                if (_Grid.Columns[f].Visible) lSl.Lines.Add(_Grid.Columns[f].DisplayIndex.ToString("D5") + "=" + f.ToString());
 			            }
 			            if (lSl.Lines.Count > 0) {
 			                lSl.Sort();
@@ -220,7 +221,7 @@ namespace DataBaseLib
 			            int lReturnValue = -1;
 			            StringsList lSl = new StringsList();
 			            for (int f = 0; f <= _Grid.Columns.Count - 1; f++) {
-			                if (_Grid.Columns[f].Visible) lSl.Lines.Add(_Grid.Columns[f].DisplayIndex.ToString() + "=" + f.ToString());
+			                if (_Grid.Columns[f].Visible) lSl.Lines.Add(_Grid.Columns[f].DisplayIndex.ToString("D5") + "=" + f.ToString());
 			            }
 			            if (lSl.Lines.Count > 0) {
 			                lSl.Sort();
@@ -338,14 +339,16 @@ namespace DataBaseLib
 			            // room for the bottom grid line.
 			            Rectangle lRectBottom = new Rectangle(lLeft, lTop, lWidth, lHeight - lBorder);
 			
-			            e.Graphics.FillRectangle(new LinearGradientBrush(lRectTop, aTopColor1, aTopColor2, LinearGradientMode.Vertical), lRectTop);
-			            e.Graphics.FillRectangle(new LinearGradientBrush(lRectBottom, aBottomColor1, aBottomColor2, LinearGradientMode.Vertical), lRectBottom);
+			            using (LinearGradientBrush lBrush = new LinearGradientBrush(lRectTop, aTopColor1, aTopColor2, LinearGradientMode.Vertical)) e.Graphics.FillRectangle(lBrush, lRectTop);
+			            using (LinearGradientBrush lBrush = new LinearGradientBrush(lRectBottom, aBottomColor1, aBottomColor2, LinearGradientMode.Vertical)) e.Graphics.FillRectangle(lBrush, lRectBottom);
 			
 			            if (aGrid.CellBorderStyle != System.Windows.Forms.DataGridViewCellBorderStyle.None) {
 			                // Redraws the right and bottom grid lines in GridColor, because the
 			                // fills above paint over the cell edge.
-			                e.Graphics.DrawLine(new Pen(aGrid.GridColor), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height));
-			                e.Graphics.DrawLine(new Pen(aGrid.GridColor), new Point(e.CellBounds.Left, e.CellBounds.Top + e.CellBounds.Height - 1), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height - 1));
+			                using (Pen lPen = new Pen(aGrid.GridColor)) {
+			                    e.Graphics.DrawLine(lPen, new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height));
+			                    e.Graphics.DrawLine(lPen, new Point(e.CellBounds.Left, e.CellBounds.Top + e.CellBounds.Height - 1), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height - 1));
+			                }
 			            }
 			        }
 		
@@ -377,12 +380,14 @@ namespace DataBaseLib
 			            // The gradient runs from a lighter to a darker variant of the cell's back
 			            // colour, with contrast steps of +30 and -50.
 			            if (!AOnlySelection || lSelected && AOnlySelection)
-			                e.Graphics.FillRectangle(new LinearGradientBrush(lRect, Misc.ChangeContrastColor(lBackColor, 30), Misc.ChangeContrastColor(lBackColor, -50), LinearGradientMode.Vertical), lRectBack); else
-			                e.Graphics.FillRectangle(new SolidBrush(lBackColor), lRectBack);
+			                using (LinearGradientBrush lBrush = new LinearGradientBrush(lRect, Misc.ChangeContrastColor(lBackColor, 30), Misc.ChangeContrastColor(lBackColor, -50), LinearGradientMode.Vertical)) e.Graphics.FillRectangle(lBrush, lRectBack); else
+			                using (SolidBrush lBrush = new SolidBrush(lBackColor)) e.Graphics.FillRectangle(lBrush, lRectBack);
 			
 			            if (AGrid.CellBorderStyle != System.Windows.Forms.DataGridViewCellBorderStyle.None) {
-			                e.Graphics.DrawLine(new Pen(AGrid.GridColor), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height));
-			                e.Graphics.DrawLine(new Pen(AGrid.GridColor), new Point(e.CellBounds.Left, e.CellBounds.Top + e.CellBounds.Height - 1), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height - 1));
+			                using (Pen lPen = new Pen(AGrid.GridColor)) {
+			                    e.Graphics.DrawLine(lPen, new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height));
+			                    e.Graphics.DrawLine(lPen, new Point(e.CellBounds.Left, e.CellBounds.Top + e.CellBounds.Height - 1), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height - 1));
+			                }
 			            }
 			        }
 		
