@@ -69,7 +69,8 @@ namespace GfxLib
             }
             // Top edge. Each AddLine or AddArc joins the previous figure point, so every edge and
             // arc must be added in clockwise order.
-            sGp.AddLine(ARect.Left + sR, ARect.Top, ARect.Right - 1 - sR, ARect.Top);
+            // Right rounds only the end of the top edge, so the edge stops where its arc starts.
+            sGp.AddLine(ARect.Left + sR, ARect.Top, ARect.Right - 1 - (APosition == TPosition.Right ? AEllipse : sR), ARect.Top);
             if ((((APosition == TPosition.All) || (APosition == TPosition.Top)) || (APosition == TPosition.Right)))
             {
                 sGp.AddArc(ARect.Right - 1 - sEllipse2, ARect.Top, sEllipse2, sEllipse2, -90, 90);
@@ -109,8 +110,8 @@ namespace GfxLib
                 sR = AEllipse;
             }
             // The end of the left edge is worked out inline and takes the same inset as the
-            // top-left arc that follows it.
-            sGp.AddLine(ARect.Left, ARect.Bottom - 1 - sR, ARect.Left, ARect.Top + (((APosition == TPosition.Bottom) || (APosition == TPosition.None)) ? 0 : AEllipse));
+            // top-left arc that follows it, none where that corner is square.
+            sGp.AddLine(ARect.Left, ARect.Bottom - 1 - sR, ARect.Left, ARect.Top + (((APosition == TPosition.Bottom) || (APosition == TPosition.Right) || (APosition == TPosition.None)) ? 0 : AEllipse));
             if ((((APosition == TPosition.All) || (APosition == TPosition.Top)) || (APosition == TPosition.Left)))
             {
                 sGp.AddArc(ARect.Left, ARect.Top, sEllipse2, sEllipse2, 180, 90);
@@ -125,7 +126,7 @@ namespace GfxLib
         {
             TPosition sPos = APosition;
             if (AEllipse == 0) sPos = TPosition.None;
-            g.DrawPath(APen, GetRoundRectanglePath(ARect, AEllipse, sPos));
+            using (GraphicsPath sPath = GetRoundRectanglePath(ARect, AEllipse, sPos)) g.DrawPath(APen, sPath);
         }
         /// <summary>
         /// Fills the rounded rectangle with ABrush. A zero radius forces None for the same reason
@@ -135,7 +136,7 @@ namespace GfxLib
         {
             TPosition sPos = APosition;
             if (AEllipse == 0) sPos = TPosition.None;
-            g.FillPath(ABrush, GetRoundRectanglePath(ARect, AEllipse, sPos));
+            using (GraphicsPath sPath = GetRoundRectanglePath(ARect, AEllipse, sPos)) g.FillPath(ABrush, sPath);
         }
         /// <summary>
         /// Draws the shadow first and the text second, so the text covers it. The shadow is the
@@ -251,14 +252,15 @@ namespace GfxLib
                 sRect = new Rectangle(ARect.Left + ShadowDepth, ARect.Top + ShadowDepth, ARect.Width, ARect.Height);
                 try
                 {
-                    g.DrawString(AText, GfxLib.Text.AdjustToNormalFontSize(g, AFont), new SolidBrush(AShadowColor), sRect, sStrFormat);
+                    g.DrawString(AText, sFont, new SolidBrush(AShadowColor), sRect, sStrFormat);
                 }
                 catch (Exception)
                 {
                 }
             }
             sRect = new Rectangle(ARect.Left, ARect.Top, ARect.Width, ARect.Height);
-            g.DrawString(AText, GfxLib.Text.AdjustToNormalFontSize(g, AFont), new SolidBrush(ATextColor), sRect, sStrFormat);
+            g.DrawString(AText, sFont, new SolidBrush(ATextColor), sRect, sStrFormat);
+            sFont.Dispose();
         }
         /// <summary>
         /// Draws text anchored at aPoint, with an optional shadow. ContentAlignment sets how the
@@ -417,6 +419,7 @@ namespace GfxLib
                     sMatrix.Dispose();
                 }
                 g.FillPath(new SolidBrush(AShadowColor), sFontPath);
+                sFontPath.Dispose();
             }
             // The main text is anchored at APoint itself, with no shadow offset.
             sMinLocation = APoint;

@@ -90,7 +90,8 @@ namespace GfxLib
                         sFontPath.Transform(sMatrix);
                         sMatrix.Dispose();
                     }
-                    e.FillPath(new SolidBrush(AShadowColor), sFontPath);
+                    using (SolidBrush sBrush = new SolidBrush(AShadowColor)) e.FillPath(sBrush, sFontPath);
+                    sFontPath.Dispose();
                 }
                 sMinLocation = APoint;
                 sFontPath = new GraphicsPath();
@@ -102,8 +103,9 @@ namespace GfxLib
                     sFontPath.Transform(sMatrix);
                     sMatrix.Dispose();
                 }
-                e.FillPath(new SolidBrush(ATextColor), sFontPath);
+                using (SolidBrush sBrush = new SolidBrush(ATextColor)) e.FillPath(sBrush, sFontPath);
                 sFontPath.Dispose();
+                sStrFormat.Dispose();
             }
             /// <summary>
             /// Returns the pixel-rounded bounding size of the text path after it is rotated about
@@ -131,6 +133,7 @@ namespace GfxLib
                 // axis-aligned box. For example, a wide string turned 90 degrees comes back tall.
                 Size sSize = new Size((int)sFontPath.GetBounds().Width, (int)sFontPath.GetBounds().Height);
                 sFontPath.Dispose();
+                sStrFormat.Dispose();
                 return sSize;
             }
         }

@@ -490,9 +490,9 @@ namespace GlassCtrl
 					AText2SubTextSpacing + PY), 
 					sf);
 			}
-			// The bitmap and its Graphics are created here and never disposed in this method; the
-			// caller owns the returned bitmap.
+			// The bitmap is created here and the caller owns it; its Graphics is released here.
 			graphics.Flush();
+			graphics.Dispose();
 			return bitmap;
 		}
 
