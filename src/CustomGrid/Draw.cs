@@ -271,7 +271,7 @@ namespace CustomGrid
                 if (_DataGridView.Shadow.TopLeftImage != null)
                 {
                     if (_DataGridView.Shadow.TopIntensity != 0)
-                        g.DrawImage((Image)GfxLib.Images.IntensityChange(_DataGridView.Shadow.TopLeftImage, _DataGridView.Shadow.TopIntensity), new Rectangle(x, y, _DataGridView.Shadow.TopLeftImage.Width, _DataGridView.Shadow.TopLeftImage.Height));
+                        using (Bitmap sImage = GfxLib.Images.IntensityChange(_DataGridView.Shadow.TopLeftImage, _DataGridView.Shadow.TopIntensity)) g.DrawImage(sImage, new Rectangle(x, y, _DataGridView.Shadow.TopLeftImage.Width, _DataGridView.Shadow.TopLeftImage.Height));
                     else
                         g.DrawImage(_DataGridView.Shadow.TopLeftImage, new Rectangle(x, y, _DataGridView.Shadow.TopLeftImage.Width, _DataGridView.Shadow.TopLeftImage.Height));
                     // The middle strip starts where the left corner image ends.
@@ -280,7 +280,7 @@ namespace CustomGrid
                 if (_DataGridView.Shadow.TopRightImage != null)
                 {
                     if (_DataGridView.Shadow.TopIntensity != 0)
-                        g.DrawImage((Image)GfxLib.Images.IntensityChange(_DataGridView.Shadow.TopRightImage, _DataGridView.Shadow.TopIntensity), new Rectangle(width - _DataGridView.Shadow.TopRightImage.Width, y, _DataGridView.Shadow.TopRightImage.Width, _DataGridView.Shadow.TopRightImage.Height));
+                        using (Bitmap sImage = GfxLib.Images.IntensityChange(_DataGridView.Shadow.TopRightImage, _DataGridView.Shadow.TopIntensity)) g.DrawImage(sImage, new Rectangle(width - _DataGridView.Shadow.TopRightImage.Width, y, _DataGridView.Shadow.TopRightImage.Width, _DataGridView.Shadow.TopRightImage.Height));
                     else
                         g.DrawImage(_DataGridView.Shadow.TopRightImage, new Rectangle(width - _DataGridView.Shadow.TopRightImage.Width, y, _DataGridView.Shadow.TopRightImage.Width, _DataGridView.Shadow.TopRightImage.Height));
                     // The extra 1 pairs with the inclusive loop bound. Example: width 200 and a 10
@@ -295,7 +295,7 @@ namespace CustomGrid
                     for (int i = x; i <= width; i++)
                     {
                         if (_DataGridView.Shadow.TopIntensity != 0)
-                            g.DrawImage((Image)GfxLib.Images.IntensityChange(_DataGridView.Shadow.TopImage, _DataGridView.Shadow.TopIntensity), new Rectangle(i, y, _DataGridView.Shadow.TopImage.Width, _DataGridView.Shadow.TopImage.Height));
+                            using (Bitmap sImage = GfxLib.Images.IntensityChange(_DataGridView.Shadow.TopImage, _DataGridView.Shadow.TopIntensity)) g.DrawImage(sImage, new Rectangle(i, y, _DataGridView.Shadow.TopImage.Width, _DataGridView.Shadow.TopImage.Height));
                         else
                             g.DrawImage(_DataGridView.Shadow.TopImage, new Rectangle(i, y, _DataGridView.Shadow.TopImage.Width, _DataGridView.Shadow.TopImage.Height));
                     }
@@ -316,12 +316,11 @@ namespace CustomGrid
                     // edge. y is set separately for each image because the heights can differ.
                     y = _DataGridView.Height - _DataGridView.Shadow.BottomLeftImage.Height;
 
-                    // The left corner is placed at the control's Left, which is its position in
-                    // the parent. The middle strip and right corner use 0-based x.
+                    // The left corner is placed at 0, like the middle strip and right corner.
                     if (_DataGridView.Shadow.BottomIntensity != 0)
-                        g.DrawImage((Image)GfxLib.Images.IntensityChange(_DataGridView.Shadow.BottomLeftImage, _DataGridView.Shadow.BottomIntensity), new Rectangle(_DataGridView.Left, y, _DataGridView.Shadow.BottomLeftImage.Width, _DataGridView.Shadow.BottomLeftImage.Height));
+                        using (Bitmap sImage = GfxLib.Images.IntensityChange(_DataGridView.Shadow.BottomLeftImage, _DataGridView.Shadow.BottomIntensity)) g.DrawImage(sImage, new Rectangle(0, y, _DataGridView.Shadow.BottomLeftImage.Width, _DataGridView.Shadow.BottomLeftImage.Height));
                     else
-                        g.DrawImage(_DataGridView.Shadow.BottomLeftImage, new Rectangle(_DataGridView.Left, y, _DataGridView.Shadow.BottomLeftImage.Width, _DataGridView.Shadow.BottomLeftImage.Height));
+                        g.DrawImage(_DataGridView.Shadow.BottomLeftImage, new Rectangle(0, y, _DataGridView.Shadow.BottomLeftImage.Width, _DataGridView.Shadow.BottomLeftImage.Height));
                     x += _DataGridView.Shadow.BottomLeftImage.Width;
                 }
                 if (_DataGridView.Shadow.BottomRightImage != null)
@@ -329,7 +328,7 @@ namespace CustomGrid
                     y = _DataGridView.Height - _DataGridView.Shadow.BottomRightImage.Height;
 
                     if (_DataGridView.Shadow.BottomIntensity != 0)
-                        g.DrawImage((Image)GfxLib.Images.IntensityChange(_DataGridView.Shadow.BottomRightImage, _DataGridView.Shadow.BottomIntensity), new Rectangle(width - _DataGridView.Shadow.BottomRightImage.Width, y, _DataGridView.Shadow.BottomRightImage.Width, _DataGridView.Shadow.BottomRightImage.Height));
+                        using (Bitmap sImage = GfxLib.Images.IntensityChange(_DataGridView.Shadow.BottomRightImage, _DataGridView.Shadow.BottomIntensity)) g.DrawImage(sImage, new Rectangle(width - _DataGridView.Shadow.BottomRightImage.Width, y, _DataGridView.Shadow.BottomRightImage.Width, _DataGridView.Shadow.BottomRightImage.Height));
                     else
                         g.DrawImage(_DataGridView.Shadow.BottomRightImage, new Rectangle(width - _DataGridView.Shadow.BottomRightImage.Width, y, _DataGridView.Shadow.BottomRightImage.Width, _DataGridView.Shadow.BottomRightImage.Height));
                     width -= _DataGridView.Shadow.BottomRightImage.Width + 1;
@@ -341,7 +340,7 @@ namespace CustomGrid
                     for (int i = x; i <= width; i++)
                     {                        
                         if (_DataGridView.Shadow.BottomIntensity != 0)
-                            g.DrawImage((Image)GfxLib.Images.IntensityChange(_DataGridView.Shadow.BottomImage, _DataGridView.Shadow.BottomIntensity), new Rectangle(i, y, _DataGridView.Shadow.BottomImage.Width, _DataGridView.Shadow.BottomImage.Height));
+                            using (Bitmap sImage = GfxLib.Images.IntensityChange(_DataGridView.Shadow.BottomImage, _DataGridView.Shadow.BottomIntensity)) g.DrawImage(sImage, new Rectangle(i, y, _DataGridView.Shadow.BottomImage.Width, _DataGridView.Shadow.BottomImage.Height));
                         else
                             g.DrawImage(_DataGridView.Shadow.BottomImage, new Rectangle(i, y, _DataGridView.Shadow.BottomImage.Width, _DataGridView.Shadow.BottomImage.Height));
                     }
@@ -359,14 +358,13 @@ namespace CustomGrid
             {
                 if (_DataGridView.Shadow.LeftTopImage != null)
                 {
-                    // Left corners use Left and Top, the control's location in its parent. The
-                    // middle strip starts at y taken from 0.
-                    g.DrawImage(_DataGridView.Shadow.LeftTopImage, new Rectangle(_DataGridView.Left, _DataGridView.Top, _DataGridView.Shadow.LeftTopImage.Width, _DataGridView.Shadow.LeftTopImage.Height));
+                    // Left corners and strip are placed from 0, in the control's own coordinates.
+                    g.DrawImage(_DataGridView.Shadow.LeftTopImage, new Rectangle(0, 0, _DataGridView.Shadow.LeftTopImage.Width, _DataGridView.Shadow.LeftTopImage.Height));
                     y += _DataGridView.Shadow.LeftTopImage.Height;
                 }
                 if (_DataGridView.Shadow.LeftBottomImage != null)
                 {
-                    g.DrawImage(_DataGridView.Shadow.LeftBottomImage, new Rectangle(_DataGridView.Left, _DataGridView.Top + _DataGridView.Height - _DataGridView.Shadow.LeftBottomImage.Height, _DataGridView.Shadow.LeftBottomImage.Width, _DataGridView.Shadow.LeftBottomImage.Height));
+                    g.DrawImage(_DataGridView.Shadow.LeftBottomImage, new Rectangle(0, _DataGridView.Height - _DataGridView.Shadow.LeftBottomImage.Height, _DataGridView.Shadow.LeftBottomImage.Width, _DataGridView.Shadow.LeftBottomImage.Height));
                     // Same inclusive-bound adjustment as the top edge, applied vertically.
                     height -= _DataGridView.Shadow.LeftBottomImage.Height + 1;
                 }
@@ -375,7 +373,7 @@ namespace CustomGrid
                 {
                     for (int i = y; i <= height; i++)
                     {
-                        g.DrawImage(_DataGridView.Shadow.LeftImage, new Rectangle(_DataGridView.Left, i, _DataGridView.Shadow.LeftImage.Width, _DataGridView.Shadow.LeftImage.Height));
+                        g.DrawImage(_DataGridView.Shadow.LeftImage, new Rectangle(0, i, _DataGridView.Shadow.LeftImage.Width, _DataGridView.Shadow.LeftImage.Height));
                     }
                 } 
 
@@ -390,9 +388,8 @@ namespace CustomGrid
             {
                 if (_DataGridView.Shadow.RightTopImage != null)
                 {
-                    // The right corners are offset from the control's Width. The top corner uses
-                    // Top, and the bottom corner uses Height without Top.
-                    g.DrawImage(_DataGridView.Shadow.RightTopImage, new Rectangle(_DataGridView.Width - _DataGridView.Shadow.RightTopImage.Width, _DataGridView.Top, _DataGridView.Shadow.RightTopImage.Width, _DataGridView.Shadow.RightTopImage.Height));                   
+                    // The right corners are offset from the control's Width, the top one at 0.
+                    g.DrawImage(_DataGridView.Shadow.RightTopImage, new Rectangle(_DataGridView.Width - _DataGridView.Shadow.RightTopImage.Width, 0, _DataGridView.Shadow.RightTopImage.Width, _DataGridView.Shadow.RightTopImage.Height));                   
                     y += _DataGridView.Shadow.RightTopImage.Height;
                 }
                 if (_DataGridView.Shadow.RightBottomImage != null)

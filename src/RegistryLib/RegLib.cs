@@ -54,7 +54,7 @@ namespace RegistryLib
             // CreateSubKey accepts a nested path with backslashes and creates any missing levels.
             // If the key already exists, it just opens it.
             RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\", true);
-            rk.CreateSubKey(AKey);
+            rk.CreateSubKey(AKey).Close();
             rk.Close();
         }
 
