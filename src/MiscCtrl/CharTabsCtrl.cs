@@ -74,7 +74,7 @@ namespace MiscCtrl
 						OnAfterCharTabChange(new CharTabEventArgs(lOldIndex, lNewIndex, lOldChar, lNewChar));
 
 					// Raffraichit l'affichage
-					if (this.DesignMode) this.Invalidate();
+					this.Invalidate();
 				}
 			}
 		}
@@ -514,17 +514,18 @@ namespace MiscCtrl
 			this.SuspendLayout();
 
 			// Background du controle
-			GfxLib.Draw.FillRoundRectangle(e.Graphics, new System.Drawing.Rectangle(0, 0, this.Width, this.Height), 8, new System.Drawing.SolidBrush((this.Width == CollapseWidth) ? CollapseBackColor : ExpandBackColor), GfxLib.TPosition.All);
+			using (System.Drawing.SolidBrush lBrush = new System.Drawing.SolidBrush((this.Width == CollapseWidth) ? CollapseBackColor : ExpandBackColor)) GfxLib.Draw.FillRoundRectangle(e.Graphics, new System.Drawing.Rectangle(0, 0, this.Width, this.Height), 8, lBrush, GfxLib.TPosition.All);
 			System.Drawing.Color lBorderColor = System.Drawing.Color.Gray;
-			GfxLib.Draw.RoundRectangle(e.Graphics, new System.Drawing.Rectangle(0, 0, this.Width, this.Height), 8, new System.Drawing.Pen(lBorderColor), GfxLib.TPosition.All);
+			using (System.Drawing.Pen lPen = new System.Drawing.Pen(lBorderColor)) GfxLib.Draw.RoundRectangle(e.Graphics, new System.Drawing.Rectangle(0, 0, this.Width, this.Height), 8, lPen, GfxLib.TPosition.All);
 
 			// Si on as besoin d'afficher le caractère actif
 			if (this.Width == CollapseWidth)
 			{
 				// Affiche le caractère actif
+				using (System.Drawing.Font lFont = new System.Drawing.Font("Arial", 10f, System.Drawing.FontStyle.Bold))
 				GfxLib.Draw.Text(e.Graphics,
 					(CharTabIndex > 0 ? CommonLib.Strings.GetAlphaCharFromIndex(CharTabIndex).ToUpper() : "#"),
-					new System.Drawing.Font("Arial", 10f, System.Drawing.FontStyle.Bold),
+					lFont,
 					System.Drawing.Color.White, System.Drawing.Color.FromArgb(20, 0, 0, 0),
 					1,
 					new System.Drawing.Point(this.Width / 2, this.Height / 2),
@@ -589,20 +590,26 @@ namespace MiscCtrl
 						int lLineY2 = CharTabTopMargin + lTextHeight + 0;
 						int lOffsetLeft = (TabSize.Width - lTextWidth) / 2;
 
-						// Both lines are drawn in fixed gold for the selected tab and fixed gray
-						// for the hovered tab, using SelectedTabColorLineWidth.
-						e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Gold, (float)SelectedTabColorLineWidth), new System.Drawing.Point(lPosition + lOffsetLeft, lLineY1), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY1));
-						e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Gold, (float)SelectedTabColorLineWidth), new System.Drawing.Point(lPosition + lOffsetLeft, lLineY2), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY2));
+						// Both lines are drawn in SelectedTabLineColor for the selected tab and
+						// OverTabLineColor for the hovered tab, each with its own line width.
+						using (System.Drawing.Pen lPen = new System.Drawing.Pen(SelectedTabLineColor, (float)SelectedTabColorLineWidth))
+						{
+							e.Graphics.DrawLine(lPen, new System.Drawing.Point(lPosition + lOffsetLeft, lLineY1), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY1));
+							e.Graphics.DrawLine(lPen, new System.Drawing.Point(lPosition + lOffsetLeft, lLineY2), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY2));
+						}
 					}
 					else if (MouseIndex == i)
 					{
 						lTextWidth = GfxLib.Misc.GetTextWidth(lCurrentChar, SelectedTabTextFont);
-						int lLineY1 = CharTabTopMargin - SelectedTabColorLineWidth + 1;
+						int lLineY1 = CharTabTopMargin - OverTabColorLineWidth + 1;
 						int lLineY2 = CharTabTopMargin + lTextHeight + 0;
 						int lOffsetLeft = (TabSize.Width - lTextWidth) / 2;
 
-						e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Gray, (float)SelectedTabColorLineWidth), new System.Drawing.Point(lPosition + lOffsetLeft, lLineY1), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY1));
-						e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Gray, (float)SelectedTabColorLineWidth), new System.Drawing.Point(lPosition + lOffsetLeft, lLineY2), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY2));
+						using (System.Drawing.Pen lPen = new System.Drawing.Pen(OverTabLineColor, (float)OverTabColorLineWidth))
+						{
+							e.Graphics.DrawLine(lPen, new System.Drawing.Point(lPosition + lOffsetLeft, lLineY1), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY1));
+							e.Graphics.DrawLine(lPen, new System.Drawing.Point(lPosition + lOffsetLeft, lLineY2), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY2));
+						}
 					}
 
 					e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -617,10 +624,13 @@ namespace MiscCtrl
 				// The left half-height strip is cleared to the parent colour before the end caps
 				// are drawn, so the rounded cap does not show the tab background behind its
 				// corners.
-				e.Graphics.FillRectangle(new System.Drawing.SolidBrush(this.BackColor), new System.Drawing.Rectangle(-1, 0, this.Height / 2, this.Height));
+				using (System.Drawing.SolidBrush lBrush = new System.Drawing.SolidBrush(this.BackColor)) e.Graphics.FillRectangle(lBrush, new System.Drawing.Rectangle(-1, 0, this.Height / 2, this.Height));
 
-				GfxLib.Draw.FillRoundRectangle(e.Graphics, new System.Drawing.Rectangle(0, 0, this.Height / 2, this.Height), 8, new System.Drawing.SolidBrush(lBorderColor), GfxLib.TPosition.Left);
-				GfxLib.Draw.FillRoundRectangle(e.Graphics, new System.Drawing.Rectangle(this.Width - (this.Height / 2), 0, this.Height / 2, this.Height), 8, new System.Drawing.SolidBrush(lBorderColor), GfxLib.TPosition.Right);
+				using (System.Drawing.SolidBrush lBrush = new System.Drawing.SolidBrush(lBorderColor))
+				{
+					GfxLib.Draw.FillRoundRectangle(e.Graphics, new System.Drawing.Rectangle(0, 0, this.Height / 2, this.Height), 8, lBrush, GfxLib.TPosition.Left);
+					GfxLib.Draw.FillRoundRectangle(e.Graphics, new System.Drawing.Rectangle(this.Width - (this.Height / 2), 0, this.Height / 2, this.Height), 8, lBrush, GfxLib.TPosition.Right);
+				}
 			}
 
 			this.ResumeLayout(true);
@@ -664,9 +674,8 @@ namespace MiscCtrl
 
 		#region Mouse Actions
 		/// <summary>
-		/// Returns -1 unless the control is fully expanded. Clicks left of the first tab give a
-		/// negative or zero quotient, and clicks right of the last tab give 27 or more. Callers
-		/// must range-check the result.
+		/// Returns -1 unless the control is fully expanded, and for clicks left of the first tab.
+		/// Clicks right of the last tab give 27 or more. Callers must range-check the result.
 		/// </summary>
 		private int PointToIndex(System.Drawing.Point _Point)
 		{
@@ -674,7 +683,7 @@ namespace MiscCtrl
 
 			int lX = _Point.X - FirstTabLeft;
 
-			if (this.Width == ExpandWidth)
+			if (this.Width == ExpandWidth && lX >= 0)
 			{
 				lRet = lX / TabSize.Width;
 			}
@@ -716,6 +725,9 @@ namespace MiscCtrl
 		/// </summary>
 		protected override void OnMouseEnter(System.EventArgs e)
 		{
+			// Appel le controlleur de base
+			base.OnMouseEnter(e);
+
 			MousePosition = new System.Drawing.Point(0, 0);
 			MouseIndex = -1;
 			MouseOver = true;
@@ -732,6 +744,9 @@ namespace MiscCtrl
 		}
 		protected override void OnMouseLeave(System.EventArgs e)
 		{
+			// Appel le controlleur de base
+			base.OnMouseLeave(e);
+
 			MousePosition = new System.Drawing.Point(0, 0);
 			MouseIndex = -1;
 			MouseOver = false;

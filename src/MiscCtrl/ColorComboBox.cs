@@ -76,23 +76,23 @@ namespace MiscCtrl {
                 fgColor = SystemColors.HighlightText;
             }
 
-            e.Graphics.FillRectangle(new SolidBrush(bkgColor), e.Bounds);
+            using (SolidBrush brush = new SolidBrush(bkgColor)) e.Graphics.FillRectangle(brush, e.Bounds);
 
             if (e.Index != -1) {
                 // The swatch sits 2 pixels in from the item's left and top, is 20 pixels wide, and
                 // is 4 pixels shorter than the item; the text starts 25 pixels in.
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromKnownColor((KnownColor)this.Items[e.Index])), new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
-                e.Graphics.DrawRectangle(new Pen(this.BorderColor), new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
-                e.Graphics.DrawString(GfxLib.Colors.Name.Get(CommonType.Language.Item.French, this.Items[e.Index].ToString().ToLower()), GfxLib.Text.AdjustToNormalFontSize(e.Graphics, e.Font), new SolidBrush(fgColor), e.Bounds.Left + 25, e.Bounds.Top);
+                using (SolidBrush brush = new SolidBrush(Color.FromKnownColor((KnownColor)this.Items[e.Index]))) e.Graphics.FillRectangle(brush, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
+                using (Pen pen = new Pen(this.BorderColor)) e.Graphics.DrawRectangle(pen, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
+                using (SolidBrush brush = new SolidBrush(fgColor)) e.Graphics.DrawString(GfxLib.Colors.Name.Get(CommonType.Language.Item.French, this.Items[e.Index].ToString().ToLower()), GfxLib.Text.AdjustToNormalFontSize(e.Graphics, e.Font), brush, e.Bounds.Left + 25, e.Bounds.Top);
             }
             else {
                 Color tmpColor;
                 // Round-trips the colour through its Win32 value, so tmpColor is not a known
                 // colour and its Name falls back to a hexadecimal string.
                 tmpColor = ColorTranslator.FromWin32(Convert.ToInt32(ColorTranslator.ToOle(this.Color).ToString()));
-                e.Graphics.FillRectangle(new SolidBrush(this.Color), new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
-                e.Graphics.DrawRectangle(new Pen(this.BorderColor), new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
-                e.Graphics.DrawString(GfxLib.Colors.Name.Get(CommonType.Language.Item.French, tmpColor.Name.ToLower()), GfxLib.Text.AdjustToNormalFontSize(e.Graphics, e.Font), new SolidBrush(fgColor), e.Bounds.Left + 25, e.Bounds.Top);
+                using (SolidBrush brush = new SolidBrush(this.Color)) e.Graphics.FillRectangle(brush, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
+                using (Pen pen = new Pen(this.BorderColor)) e.Graphics.DrawRectangle(pen, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
+                using (SolidBrush brush = new SolidBrush(fgColor)) e.Graphics.DrawString(GfxLib.Colors.Name.Get(CommonType.Language.Item.French, tmpColor.Name.ToLower()), GfxLib.Text.AdjustToNormalFontSize(e.Graphics, e.Font), brush, e.Bounds.Left + 25, e.Bounds.Top);
             }
 
             base.OnDrawItem(e);

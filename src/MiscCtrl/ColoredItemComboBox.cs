@@ -131,28 +131,28 @@ namespace MiscCtrl {
                 fgColor = SystemColors.HighlightText;
             }
 
-            e.Graphics.FillRectangle(new SolidBrush(bkgColor), e.Bounds);
+            using (SolidBrush brush = new SolidBrush(bkgColor)) e.Graphics.FillRectangle(brush, e.Bounds);
 
             if (e.Index != -1) {
                 // A positive index means an item in the open list; -1 means the closed box, which
                 // is drawn below from the selected item.
                 if (((ItemObject)this.Items[e.Index]).Id != NotDrawId) {
-                    e.Graphics.FillRectangle(new SolidBrush(((ItemObject)this.Items[e.Index]).BackgroundColor),
+                    using (SolidBrush brush = new SolidBrush(((ItemObject)this.Items[e.Index]).BackgroundColor)) e.Graphics.FillRectangle(brush,
                         new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
-                    e.Graphics.DrawRectangle(new Pen(this.BorderColor), new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
-                    e.Graphics.DrawString(((ItemObject)this.Items[e.Index]).Text, GfxLib.Text.AdjustToNormalFontSize(e.Graphics, e.Font), new SolidBrush(fgColor), e.Bounds.Left + 25, e.Bounds.Top);
+                    using (Pen pen = new Pen(this.BorderColor)) e.Graphics.DrawRectangle(pen, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
+                    using (SolidBrush brush = new SolidBrush(fgColor)) e.Graphics.DrawString(((ItemObject)this.Items[e.Index]).Text, GfxLib.Text.AdjustToNormalFontSize(e.Graphics, e.Font), brush, e.Bounds.Left + 25, e.Bounds.Top);
                     // The "A" is drawn inside the swatch in the item's text colour over its
                     // background, with a faint shadow.
-                    if (ShowTextColor) GfxLib.Draw.TextRectWithShadow(e.Graphics, "A", new Font("Arial", 7, FontStyle.Regular), ((ItemObject)this.Items[e.Index]).TextColor, Color.FromArgb(20, 0, 0, 0), 0, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4), ContentAlignment.MiddleCenter, System.Drawing.Text.TextRenderingHint.AntiAliasGridFit, StringTrimming.EllipsisCharacter);
+                    if (ShowTextColor) using (Font font = new Font("Arial", 7, FontStyle.Regular)) GfxLib.Draw.TextRectWithShadow(e.Graphics, "A", font, ((ItemObject)this.Items[e.Index]).TextColor, Color.FromArgb(20, 0, 0, 0), 0, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4), ContentAlignment.MiddleCenter, System.Drawing.Text.TextRenderingHint.AntiAliasGridFit, StringTrimming.EllipsisCharacter);
                 }
             }
             else if (this.SelectedIndex != -1) {
                 if (((ItemObject)this.Items[this.SelectedIndex]).Id != NotDrawId) {
-                    e.Graphics.FillRectangle(new SolidBrush(((ItemObject)this.Items[SelectedIndex]).BackgroundColor),
+                    using (SolidBrush brush = new SolidBrush(((ItemObject)this.Items[SelectedIndex]).BackgroundColor)) e.Graphics.FillRectangle(brush,
                         new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
-                    e.Graphics.DrawRectangle(new Pen(this.BorderColor), new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
-                    e.Graphics.DrawString(((ItemObject)this.Items[this.SelectedIndex]).Text, GfxLib.Text.AdjustToNormalFontSize(e.Graphics, e.Font), new SolidBrush(fgColor), e.Bounds.Left + 25, e.Bounds.Top);
-                    if (ShowTextColor) GfxLib.Draw.TextRectWithShadow(e.Graphics, "A", new Font("Arial", 7, FontStyle.Regular), ((ItemObject)this.Items[this.SelectedIndex]).TextColor, Color.FromArgb(20, 0, 0, 0), 0, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4), ContentAlignment.MiddleCenter, System.Drawing.Text.TextRenderingHint.AntiAliasGridFit, StringTrimming.EllipsisCharacter);
+                    using (Pen pen = new Pen(this.BorderColor)) e.Graphics.DrawRectangle(pen, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4));
+                    using (SolidBrush brush = new SolidBrush(fgColor)) e.Graphics.DrawString(((ItemObject)this.Items[this.SelectedIndex]).Text, GfxLib.Text.AdjustToNormalFontSize(e.Graphics, e.Font), brush, e.Bounds.Left + 25, e.Bounds.Top);
+                    if (ShowTextColor) using (Font font = new Font("Arial", 7, FontStyle.Regular)) GfxLib.Draw.TextRectWithShadow(e.Graphics, "A", font, ((ItemObject)this.Items[this.SelectedIndex]).TextColor, Color.FromArgb(20, 0, 0, 0), 0, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 4), ContentAlignment.MiddleCenter, System.Drawing.Text.TextRenderingHint.AntiAliasGridFit, StringTrimming.EllipsisCharacter);
                 }
             }
 

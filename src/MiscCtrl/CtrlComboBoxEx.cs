@@ -28,17 +28,16 @@ namespace MiscCtrl {
                 ea.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 ea.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                 Rectangle rect = new Rectangle(ea.Bounds.Left, ea.Bounds.Top, ea.Bounds.Width, ea.Bounds.Height);
-                ea.Graphics.FillRectangle(new SolidBrush(ea.BackColor), rect);
-                ea.Graphics.DrawRectangle(new Pen(ea.BackColor), rect);
+                using (SolidBrush brush = new SolidBrush(ea.BackColor)) ea.Graphics.FillRectangle(brush, rect);
+                using (Pen pen = new Pen(ea.BackColor)) ea.Graphics.DrawRectangle(pen, rect);
 
                 ComboBoxExItem item = new ComboBoxExItem("", -1);
-                // ImageList must be set before the list is drawn, or this line throws outside the
-                // try block.
-                Size imageSize = imageList.ImageSize;
+                // Without an ImageList, items are drawn as text only, with no image room.
+                Size imageSize = imageList != null ? imageList.ImageSize : Size.Empty;
                 Rectangle bounds = ea.Bounds;
                 // Centres the image vertically. For example, a 20-pixel item with a 16-pixel image
                 // gives a margin of 2.
-                int margin = (ea.Bounds.Height - imageList.ImageSize.Height) / 2;
+                int margin = (ea.Bounds.Height - imageSize.Height) / 2;
                 try {
                     // Plain strings are wrapped with ImageIndex -1 and are therefore drawn as text
                     // only.

@@ -27,6 +27,9 @@ namespace MiscCtrl {
             ImageBlinkTimer.Tick += ImageBlinkTimer_Tick;
             SecondImageBlinkTimer.Tick += SecondImageBlinkTimer_Tick;
             TextBlinkTimer.Tick += TextBlinkTimer_Tick;
+            ImageBlinkTimer.Interval = _ImageBlinkInterval;
+            SecondImageBlinkTimer.Interval = _SecondImageBlinkInterval;
+            TextBlinkTimer.Interval = _TextBlinkInterval;
             BackColor = Color.Transparent;
             Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             Name = "ImageBtn";
@@ -195,8 +198,7 @@ namespace MiscCtrl {
             get => _ImageBlinkInterval;
             set {
                 _ImageBlinkInterval = value;
-                // The timer's interval follows this property. The 700 ms field default is only
-                // copied to the timer when this setter runs.
+                // The timer's interval follows this property, and starts at the 700 ms field default.
                 ImageBlinkTimer.Interval = value;
                 Invalidate();
             }
@@ -559,6 +561,8 @@ namespace MiscCtrl {
                 // With stretching off, the image keeps its own pixel size, and any size chosen
                 // above only affects where it is placed.
                 if (StretchImage == false) TempSize = new Size(TempImage.Width, TempImage.Height);
+                // The control's own image, which the effects below copy and never change.
+                Image _StateImage = TempImage;
                 // A disabled button gets only the DisableImageAlpha grey treatment. The shadow,
                 // grey and alpha effects of each state are skipped.
                 if (Enabled == false) TempImage = GfxLib.Images.GrayScale(TempImage, DisableImageAlpha);
@@ -571,17 +575,17 @@ namespace MiscCtrl {
                         // by that width so together they still fit the target area. For example, a
                         // 50x50 area with width 3 gives the shadow at (3,3) and the image at
                         // (0,0), both 47x47.
-                        e.Graphics.DrawImage(GfxLib.Images.GrayScale(TempImage, OverImageShadowAlpha), StretchImage ? new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width - _ImageShadowWidth, TempSize.Height - _ImageShadowWidth) : new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width, TempSize.Height));
+                        using (Bitmap _ShadowImage = GfxLib.Images.GrayScale(TempImage, OverImageShadowAlpha)) e.Graphics.DrawImage(_ShadowImage, StretchImage ? new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width - _ImageShadowWidth, TempSize.Height - _ImageShadowWidth) : new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width, TempSize.Height));
                     } else if (CtrlMouseState == MouseState.Press && PressImageShadowWidth > 0) {
                         _ImageShadowWidth = PressImageShadowWidth;
-                        e.Graphics.DrawImage(GfxLib.Images.GrayScale(TempImage, PressImageShadowAlpha), StretchImage ? new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width - _ImageShadowWidth, TempSize.Height - _ImageShadowWidth) : new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width, TempSize.Height));
+                        using (Bitmap _ShadowImage = GfxLib.Images.GrayScale(TempImage, PressImageShadowAlpha)) e.Graphics.DrawImage(_ShadowImage, StretchImage ? new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width - _ImageShadowWidth, TempSize.Height - _ImageShadowWidth) : new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width, TempSize.Height));
                     } else {
                         // Each state uses only its own shadow settings, and the shadow is drawn
                         // only when its width is positive. With no shadow, the local width stays 0
                         // so the main image is not shrunk.
                         if (CtrlMouseState == MouseState.Default && ImageShadowWidth > 0) {
                             _ImageShadowWidth = ImageShadowWidth;
-                            e.Graphics.DrawImage(GfxLib.Images.GrayScale(TempImage, ImageShadowAlpha), StretchImage ? new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width - _ImageShadowWidth, TempSize.Height - _ImageShadowWidth) : new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width, TempSize.Height));
+                            using (Bitmap _ShadowImage = GfxLib.Images.GrayScale(TempImage, ImageShadowAlpha)) e.Graphics.DrawImage(_ShadowImage, StretchImage ? new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width - _ImageShadowWidth, TempSize.Height - _ImageShadowWidth) : new Rectangle(TempLocation.X + _ImageShadowWidth, TempLocation.Y + _ImageShadowWidth, TempSize.Width, TempSize.Height));
                         }
                     }
                     //GreyScale
@@ -589,12 +593,16 @@ namespace MiscCtrl {
                     else if (CtrlMouseState == MouseState.Press && PressImageGrey) TempImage = GfxLib.Images.GrayScale(TempImage, PressImageGreyAlpha);
                     else if (CtrlMouseState == MouseState.Default && ImageGrey) TempImage = GfxLib.Images.GrayScale(TempImage, ImageGreyAlpha);
                     //AlphaChange
+                    Image _GreyImage = TempImage;
                     if (CtrlMouseState == MouseState.Over && OverImageAlpha != 0) TempImage = GfxLib.Images.AlphaChange(TempImage, OverImageAlpha);
                     else if (CtrlMouseState == MouseState.Press && PressImageAlpha != 0) TempImage = GfxLib.Images.AlphaChange(TempImage, PressImageAlpha);
                     else if (CtrlMouseState == MouseState.Default && ImageAlpha != 0) TempImage = GfxLib.Images.AlphaChange(TempImage, ImageAlpha);
+                    // The intermediate grey copy is no longer needed.
+                    if (_GreyImage != TempImage && _GreyImage != _StateImage) _GreyImage.Dispose();
                 }
                 // The main image is drawn after its shadow so it sits on top of it.
                 e.Graphics.DrawImage(TempImage, StretchImage ? new Rectangle(TempLocation.X, TempLocation.Y, TempSize.Width - _ImageShadowWidth, TempSize.Height - _ImageShadowWidth) : new Rectangle(TempLocation.X, TempLocation.Y, TempSize.Width, TempSize.Height));
+                if (TempImage != _StateImage) TempImage.Dispose();
             }
             //SecondImage
             if (SecondImage != null && SecondImageBlinkState == BlinkState.Show && SecondImageVisible) {
@@ -618,15 +626,15 @@ namespace MiscCtrl {
                     // TextShadowDepth. For example, a TextRect of (0,0,10,10) with text measuring
                     // 20x12 and a depth of 1 gives a badge at (-6,-1) of size 20x12.
                     _TextShapeRect = new Rectangle(TextRect.Left + TextRect.Width / 2 - _TextWidth / 2 - TextShadowDepth, TextRect.Top + TextRect.Height / 2 - _TextHeight / 2, _TextWidth, _TextHeight);
-                    if (TextShadowDepth > 0) {
+                    if (TextShapeShadowDepth > 0) {
                         // The badge shadow is the same rectangle moved right and down by
-                        // TextShadowDepth. It is drawn first so the badge covers it.
-                        _TextShapeShadowRect = new Rectangle(_TextShapeRect.Left + TextShadowDepth, _TextShapeRect.Top + TextShadowDepth, _TextShapeRect.Width, _TextShapeRect.Height);
-                        GfxLib.Draw.FillRoundRectangle(e.Graphics, _TextShapeShadowRect, 2, new SolidBrush(TextShapeShadowColor), GfxLib.TPosition.All);
-                        GfxLib.Draw.RoundRectangle(e.Graphics, _TextShapeShadowRect, 2, new Pen(TextShapeShadowColor, 1), GfxLib.TPosition.All);
+                        // TextShapeShadowDepth. It is drawn first so the badge covers it.
+                        _TextShapeShadowRect = new Rectangle(_TextShapeRect.Left + TextShapeShadowDepth, _TextShapeRect.Top + TextShapeShadowDepth, _TextShapeRect.Width, _TextShapeRect.Height);
+                        using (SolidBrush _Brush = new SolidBrush(TextShapeShadowColor)) GfxLib.Draw.FillRoundRectangle(e.Graphics, _TextShapeShadowRect, 2, _Brush, GfxLib.TPosition.All);
+                        using (Pen _Pen = new Pen(TextShapeShadowColor, 1)) GfxLib.Draw.RoundRectangle(e.Graphics, _TextShapeShadowRect, 2, _Pen, GfxLib.TPosition.All);
                     }
-                    GfxLib.Draw.FillRoundRectangle(e.Graphics, _TextShapeRect, 2, new SolidBrush(TextShapeColor), GfxLib.TPosition.All);
-                    GfxLib.Draw.RoundRectangle(e.Graphics, _TextShapeRect, 2, new Pen(TextShapeColor, 1), GfxLib.TPosition.All);
+                    using (SolidBrush _Brush = new SolidBrush(TextShapeColor)) GfxLib.Draw.FillRoundRectangle(e.Graphics, _TextShapeRect, 2, _Brush, GfxLib.TPosition.All);
+                    using (Pen _Pen = new Pen(TextShapeColor, 1)) GfxLib.Draw.RoundRectangle(e.Graphics, _TextShapeRect, 2, _Pen, GfxLib.TPosition.All);
                 }
                 //Text
                 GfxLib.Draw.TextRectWithShadow(e.Graphics, Text, TextFont, TextColor, TextShadowColor, TextShadowDepth, TextRect, TextAlignment, TextRendering, TextTrimming);

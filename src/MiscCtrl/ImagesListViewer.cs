@@ -530,7 +530,7 @@ namespace MiscCtrl
         public int RowsCount
         {
             // Ceiling division of items by columns. For example, 7 images in 3 columns gives 2.33,
-            // which becomes 3 rows. ColumnsCount must be above zero.
+            // which becomes 3 rows. ColumnsCount is never below one.
             get
             {
                 int Result = (int)((decimal)ImagesCount / (decimal)ColumnsCount);
@@ -545,10 +545,10 @@ namespace MiscCtrl
             // n cells have only n-1 gaps between them, so one spacing is added to the width before
             // dividing by the per-cell pitch. For example, width 500, spacing 15, a 17 px scroll
             // bar and a 220 px cell give (500+15-17)/235 = 2 columns. Integer division drops the
-            // partial column.
+            // partial column, but a control narrower than one cell still has one column.
             get
             {
-                return (this.Width + ColumnsSpacing - (VerticalScrollBarVisible ? VScrollBar.Width : 0)) / (ImagesSize.Width + ImagesMargin.Left + ImagesMargin.Right + ColumnsSpacing);
+                return Math.Max(1, (this.Width + ColumnsSpacing - (VerticalScrollBarVisible ? VScrollBar.Width : 0)) / (ImagesSize.Width + ImagesMargin.Left + ImagesMargin.Right + ColumnsSpacing));
             }
         }
         [Description("Retourne le nombre de lignes visibles"), Browsable(false)]
@@ -582,7 +582,7 @@ namespace MiscCtrl
                     rc = (int)((decimal)ImagesCount / (decimal)cc);
                     if (CommonLib.Numeric.IsFrac((decimal)ImagesCount / (decimal)cc))
                         rc += 1;
-                    if (rc * (ImagesSize.Height + RowsSpacing) - RowsSpacing > this.Height)
+                    if (rc * (CellSize.Height + RowsSpacing) - RowsSpacing > this.Height)
                         Result = true;
                 }
                 return Result;
@@ -655,7 +655,7 @@ namespace MiscCtrl
                     // A non-zero intensity draws the result of Images.IntensityChange instead of
                     // the image as stored.
                     if (Shadow.TopIntensity != 0)
-                        g.DrawImage(Images.IntensityChange(Shadow.TopLeftImage, Shadow.TopIntensity), new Rectangle(sx, sy, Shadow.TopLeftImage.Width, Shadow.TopLeftImage.Height));
+                        using (Bitmap sImage = Images.IntensityChange(Shadow.TopLeftImage, Shadow.TopIntensity)) g.DrawImage(sImage, new Rectangle(sx, sy, Shadow.TopLeftImage.Width, Shadow.TopLeftImage.Height));
                     else
                         g.DrawImage(Shadow.TopLeftImage, new Rectangle(sx, sy, Shadow.TopLeftImage.Width, Shadow.TopLeftImage.Height));
                     sx += Shadow.TopLeftImage.Width;
@@ -663,7 +663,7 @@ namespace MiscCtrl
                 if (Shadow.TopRightImage != null)
                 {
                     if (Shadow.TopIntensity != 0)
-                        g.DrawImage(Images.IntensityChange(Shadow.TopRightImage, Shadow.TopIntensity), new Rectangle(ex - Shadow.TopRightImage.Width, sy, Shadow.TopRightImage.Width, Shadow.TopRightImage.Height));
+                        using (Bitmap sImage = Images.IntensityChange(Shadow.TopRightImage, Shadow.TopIntensity)) g.DrawImage(sImage, new Rectangle(ex - Shadow.TopRightImage.Width, sy, Shadow.TopRightImage.Width, Shadow.TopRightImage.Height));
                     else
                         g.DrawImage(Shadow.TopRightImage, new Rectangle(ex - Shadow.TopRightImage.Width, sy, Shadow.TopRightImage.Width, Shadow.TopRightImage.Height));
                     // The span end moves one extra pixel in, so the tiled strip stops just before
@@ -675,7 +675,7 @@ namespace MiscCtrl
                     for (int x = sx; x <= ex; x++)
                     {
                         if (Shadow.TopIntensity != 0)
-                            g.DrawImage(Images.IntensityChange(Shadow.TopImage, Shadow.TopIntensity), new Rectangle(x, sy, Shadow.TopImage.Width, Shadow.TopImage.Height));
+                            using (Bitmap sImage = Images.IntensityChange(Shadow.TopImage, Shadow.TopIntensity)) g.DrawImage(sImage, new Rectangle(x, sy, Shadow.TopImage.Width, Shadow.TopImage.Height));
                         else
                             g.DrawImage(Shadow.TopImage, new Rectangle(x, sy, Shadow.TopImage.Width, Shadow.TopImage.Height));
                     }
@@ -693,16 +693,16 @@ namespace MiscCtrl
                 {
                     sy = this.Height - Shadow.BottomLeftImage.Height;
                     if (Shadow.BottomIntensity != 0)
-                        g.DrawImage(Images.IntensityChange(Shadow.BottomLeftImage, Shadow.BottomIntensity), new Rectangle(Left, sy, Shadow.BottomLeftImage.Width, Shadow.BottomLeftImage.Height));
+                        using (Bitmap sImage = Images.IntensityChange(Shadow.BottomLeftImage, Shadow.BottomIntensity)) g.DrawImage(sImage, new Rectangle(0, sy, Shadow.BottomLeftImage.Width, Shadow.BottomLeftImage.Height));
                     else
-                        g.DrawImage(Shadow.BottomLeftImage, new Rectangle(Left, sy, Shadow.BottomLeftImage.Width, Shadow.BottomLeftImage.Height));
+                        g.DrawImage(Shadow.BottomLeftImage, new Rectangle(0, sy, Shadow.BottomLeftImage.Width, Shadow.BottomLeftImage.Height));
                     sx += Shadow.BottomLeftImage.Width;
                 }
                 if (Shadow.BottomRightImage != null)
                 {
                     sy = this.Height - Shadow.BottomRightImage.Height;
                     if (Shadow.BottomIntensity != 0)
-                        g.DrawImage(Images.IntensityChange(Shadow.BottomRightImage, Shadow.BottomIntensity), new Rectangle(ex - Shadow.BottomRightImage.Width, sy, Shadow.BottomRightImage.Width, Shadow.BottomRightImage.Height));
+                        using (Bitmap sImage = Images.IntensityChange(Shadow.BottomRightImage, Shadow.BottomIntensity)) g.DrawImage(sImage, new Rectangle(ex - Shadow.BottomRightImage.Width, sy, Shadow.BottomRightImage.Width, Shadow.BottomRightImage.Height));
                     else
                         g.DrawImage(Shadow.BottomRightImage, new Rectangle(ex - Shadow.BottomRightImage.Width, sy, Shadow.BottomRightImage.Width, Shadow.BottomRightImage.Height));
                     ex -= Shadow.BottomRightImage.Width + 1;
@@ -713,7 +713,7 @@ namespace MiscCtrl
                     for (int x = sx; x <= ex; x++)
                     {
                         if (Shadow.BottomIntensity != 0)
-                            g.DrawImage(Images.IntensityChange(Shadow.BottomImage, Shadow.BottomIntensity), new Rectangle(x, sy, Shadow.BottomImage.Width, Shadow.BottomImage.Height));
+                            using (Bitmap sImage = Images.IntensityChange(Shadow.BottomImage, Shadow.BottomIntensity)) g.DrawImage(sImage, new Rectangle(x, sy, Shadow.BottomImage.Width, Shadow.BottomImage.Height));
                         else
                             g.DrawImage(Shadow.BottomImage, new Rectangle(x, sy, Shadow.BottomImage.Width, Shadow.BottomImage.Height));
                     }
@@ -730,19 +730,19 @@ namespace MiscCtrl
             {
                 if (Shadow.LeftTopImage != null)
                 {
-                    g.DrawImage(Shadow.LeftTopImage, new Rectangle(this.Left, this.Top, Shadow.LeftTopImage.Width, Shadow.LeftTopImage.Height));
+                    g.DrawImage(Shadow.LeftTopImage, new Rectangle(0, 0, Shadow.LeftTopImage.Width, Shadow.LeftTopImage.Height));
                     sy += Shadow.LeftTopImage.Height;
                 }
                 if (Shadow.LeftBottomImage != null)
                 {
-                    g.DrawImage(Shadow.LeftBottomImage, new Rectangle(this.Left, this.Top + this.Height - Shadow.LeftBottomImage.Height, Shadow.LeftBottomImage.Width, Shadow.LeftBottomImage.Height));
+                    g.DrawImage(Shadow.LeftBottomImage, new Rectangle(0, this.Height - Shadow.LeftBottomImage.Height, Shadow.LeftBottomImage.Width, Shadow.LeftBottomImage.Height));
                     ey -= Shadow.LeftBottomImage.Height + 1;
                 }
                 if (Shadow.LeftImage != null)
                 {
                     for (int y = sy; y <= ey; y++)
                     {
-                        g.DrawImage(Shadow.LeftImage, new Rectangle(this.Left, y, Shadow.LeftImage.Width, Shadow.LeftImage.Height));
+                        g.DrawImage(Shadow.LeftImage, new Rectangle(0, y, Shadow.LeftImage.Width, Shadow.LeftImage.Height));
                     }
                 }
             }
@@ -755,7 +755,7 @@ namespace MiscCtrl
             {
                 if (Shadow.RightTopImage != null)
                 {
-                    g.DrawImage(Shadow.RightTopImage, new Rectangle(this.Width - Shadow.RightTopImage.Width, this.Top, Shadow.RightTopImage.Width, Shadow.RightTopImage.Height));
+                    g.DrawImage(Shadow.RightTopImage, new Rectangle(this.Width - Shadow.RightTopImage.Width, 0, Shadow.RightTopImage.Width, Shadow.RightTopImage.Height));
                     sy += Shadow.RightTopImage.Height;
                 }
                 if (Shadow.RightBottomImage != null)
@@ -812,7 +812,8 @@ namespace MiscCtrl
                         {
                             //Attribution des zones lorsque l'item est visible
                             #region Draw Item
-                            e.Graphics.DrawImage(Items[ItemIndex].Image, ImageRect);
+                            if (Items[ItemIndex].Image != null)
+                                e.Graphics.DrawImage(Items[ItemIndex].Image, ImageRect);
                             if(ItemIndex == SelectedIndex)
                                 GfxLib.Draw.TextRectWithShadow(e.Graphics, Items[ItemIndex].Text, SelectedTextFont, SelectedTextColor, SelectedTextShadowColor, SelectedTextShadowDepth, TextRect, TextAlignment, TextRendering, TextTrimming);
                             else
@@ -1281,7 +1282,7 @@ namespace MiscCtrl
 
             for (int i = 0; i < Items.Count; i++)
             {
-                Result += "<" + _DataSetName + "><Id>" + Items[i].Id.ToString() + "</Id><Index>" + i.ToString() + "</Index><Label>" + Items[i].Text.ToString() + "</Label></" + _DataSetName + ">";
+                Result += "<" + _DataSetName + "><Id>" + Items[i].Id.ToString() + "</Id><Index>" + i.ToString() + "</Index><Label>" + System.Security.SecurityElement.Escape(Items[i].Text.ToString()) + "</Label></" + _DataSetName + ">";
             }
             Result += "</TableDataSet>";
             return Result;
@@ -1297,13 +1298,14 @@ namespace MiscCtrl
             CheckVerticalScrollBar();
         }
         /// <summary>
-        /// Hover and scroll state are reset together with the items, so no stale index or offset
-        /// points past the now-empty list. _SelectedIndex is not reset here.
+        /// Hover, selection and scroll state are reset together with the items, so no stale index
+        /// or offset points past the now-empty list.
         /// </summary>
         public void Clear()
         {
             
             MouseOverIndex = -1;
+            _SelectedIndex = -1;
             MouseOverColumn = -1;
             MouseOverRow = -1;
             FirstVisibleRow = 0;
@@ -1316,6 +1318,8 @@ namespace MiscCtrl
         public void Delete(int _Id)
         {
             Items.RemoveAll(i => i.Id == _Id);
+            if (_SelectedIndex > Items.Count - 1)
+                _SelectedIndex = -1;
             CheckVerticalScrollBar();
             Invalidate();
         }

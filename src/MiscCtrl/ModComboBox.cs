@@ -143,9 +143,14 @@ namespace MiscCtrl
 					_textColor = SystemColors.HighlightText;
 				}
 
-				if (ReadOnly) _backColor = Color.WhiteSmoke;
+				// A read-only list shows no highlight, so the text keeps its normal colour.
+				if (ReadOnly)
+				{
+					_backColor = Color.WhiteSmoke;
+					_textColor = Color.Black;
+				}
 
-				e.Graphics.FillRectangle(new SolidBrush(_backColor), e.Bounds);
+				using (SolidBrush _brush = new SolidBrush(_backColor)) e.Graphics.FillRectangle(_brush, e.Bounds);
 
 				Image lImage = null;
 				Rectangle lImageRect;
@@ -177,9 +182,10 @@ namespace MiscCtrl
 				else
 					_text = Items[e.Index].ToString();
 
+				using (Font _font = new Font(e.Font.Name, e.Font.Size + (e.Font.Size == 8 ? 0.5f : 0), e.Font.Style))
 				GfxLib.Draw.TextRectWithShadow(e.Graphics,
 					_text,
-					new Font(e.Font.Name, e.Font.Size + (e.Font.Size == 8 ? 0.5f : 0), e.Font.Style),
+					_font,
 					_textColor, Color.FromArgb(0, 0, 0, 0), 0,
 					_bound,
 					ContentAlignment.TopLeft,
@@ -188,11 +194,12 @@ namespace MiscCtrl
 			}
 			else
 			{
-				e.Graphics.FillRectangle(new SolidBrush(this.BackColor), e.Bounds);
+				using (SolidBrush _brush = new SolidBrush(this.BackColor)) e.Graphics.FillRectangle(_brush, e.Bounds);
 
+				using (Font _font = new Font(e.Font.Name, e.Font.Size + (e.Font.Size == 8 ? 0.5f : 0), FontStyle.Regular))
 				GfxLib.Draw.TextRectWithShadow(e.Graphics,
 					NoSelectionText,
-					new Font(e.Font.Name, e.Font.Size + (e.Font.Size == 8 ? 0.5f : 0), FontStyle.Regular),
+					_font,
 					NoSelectionTextColor, Color.FromArgb(0, 0, 0, 0), 0,
 					e.Bounds,
 					ContentAlignment.TopLeft,

@@ -76,7 +76,7 @@ namespace MiscCtrl
                 /// </summary>
                 public int Add(bool _Version1, bool _Version2, bool _Version3, bool _Version4, String _Text)
                 {
-                    int Index = 0;
+                    int Index = this.Count;
                     base.Add(new Object(_Version1, _Version2, _Version3, _Version4, _Text));
                     return Index;
                 }
@@ -231,6 +231,7 @@ namespace MiscCtrl
                 // so it spills past the cell's edges.
                 Rectangle imgrect = new Rectangle(_Rect.Left + (_Rect.Width - CheckImage.Width) / 2, _Rect.Top + (_Rect.Height - CheckImage.Height) / 2, CheckImage.Width, CheckImage.Height);
                 g.DrawImage(img, imgrect);
+                if (img != CheckImage) img.Dispose();
             }
         }
 
@@ -275,7 +276,7 @@ namespace MiscCtrl
             // The header height is VersionTitleSize.Height. With the defaults, row c starts at y =
             // 30 + c * 40, and a line is drawn under the header and under every row.
             y += this.VersionTitleSize.Height;
-            e.Graphics.DrawLine(new Pen(this.HorizontalLinesColor), 0, y, this.Width, y);
+            using (Pen LinePen = new Pen(this.HorizontalLinesColor)) e.Graphics.DrawLine(LinePen, 0, y, this.Width, y);
             // With no items, only the header titles and the single line beneath them are drawn.
             if (this.Items.Count > 0)
             {
@@ -314,7 +315,7 @@ namespace MiscCtrl
                     y += this.RowsHeight;
                     // Lines always span the full control width, whatever the number of visible
                     // columns.
-                    e.Graphics.DrawLine(new Pen(this.HorizontalLinesColor), 0, y, this.Width, y);
+                    using (Pen LinePen = new Pen(this.HorizontalLinesColor)) e.Graphics.DrawLine(LinePen, 0, y, this.Width, y);
                 }
             }
 

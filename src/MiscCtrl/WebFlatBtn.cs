@@ -714,7 +714,7 @@ namespace MiscCtrl
                 BackgroundColor = ClickBackColor;
             // The background covers the whole client area and is drawn before anything else, so
             // the content is painted on top of it.
-            Draw.Rectangle(e.Graphics, new Rectangle(0, 0, this.Width, this.Height), new SolidBrush(BackgroundColor), BackgroundColor, 0);
+            using (SolidBrush BackgroundBrush = new SolidBrush(BackgroundColor)) Draw.Rectangle(e.Graphics, new Rectangle(0, 0, this.Width, this.Height), BackgroundBrush, BackgroundColor, 0);
             
             /*
              *  Set Smoothing Mode
@@ -768,7 +768,14 @@ namespace MiscCtrl
             /*
              *  Determination des tailles du texte
              */
-            SizeF TextsizeF = e.Graphics.MeasureString(Text, this.Font);
+            // The hover and press fonts follow the same rule as the text colours below, and fall
+            // back to Font when they are not set.
+            Font TextFont = this.Font;
+            if (this.Enabled && MouseState == CtrlMouseState.Over && OverTextFont != null)
+                TextFont = OverTextFont;
+            else if (this.Enabled && MouseState == CtrlMouseState.Click && ClickTextFont != null)
+                TextFont = ClickTextFont;
+            SizeF TextsizeF = e.Graphics.MeasureString(Text, TextFont);
 
             /*
              *  Calcul de la taille totale du contenu
@@ -926,6 +933,7 @@ namespace MiscCtrl
                  // that result or replace it entirely with the Over or Click image at that image's
                  // own opacity.
                  DrawingImage = Images.Opacity(Image, ImageOpacity);
+                 System.Drawing.Image OpacityImage = DrawingImage;
 
                  // The disabled look is tested first, so while disabled no Over or Click image is
                  // used and the base image is greyed instead.
@@ -970,6 +978,9 @@ namespace MiscCtrl
                      e.Graphics.DrawImage(DrawingImage, new Rectangle((int)ImageAbsPoint.X, (int)ImageAbsPoint.Y, ImageSise.Width, ImageSise.Height));
                  }
                  #endregion
+                 // The bitmaps made for this paint are released once drawn.
+                 if (DrawingImage != OpacityImage) OpacityImage.Dispose();
+                 DrawingImage.Dispose();
 
                  e.Graphics.SmoothingMode = this.SmoothingMode;
              }
@@ -1014,8 +1025,9 @@ namespace MiscCtrl
                      break;
              }
              // The shadow depth drops to 0 while disabled, so no shadow is drawn. Text that does
-             // not fit is cut with an ellipsis.
-             Draw.TextRectWithShadow(e.Graphics, Text, Font, TextColor, TextShadowColor, this.Enabled ? TextShadowDepth : 0, TextRectangle, TextAlignment, TextRendering, StringTrimming.EllipsisCharacter);
+             // not fit is cut with an ellipsis. A blinking text is left out in the Hide phase.
+             if (!BlinkText || BlinkState == CtrlBlinkState.Show)
+                 Draw.TextRectWithShadow(e.Graphics, Text, TextFont, TextColor, TextShadowColor, this.Enabled ? TextShadowDepth : 0, TextRectangle, TextAlignment, TextRendering, StringTrimming.EllipsisCharacter);
 
             /*
              *  Dessine le deuxième texte avec ombre
@@ -1081,10 +1093,10 @@ namespace MiscCtrl
 
              // Right and bottom lines sit at Width-1 and Height-1 so that they fall inside the
              // client area.
-             if (LeftBorderDisplayed) e.Graphics.DrawLine(new  Pen(LeftBorderColor, LeftBorderWidth), 0, 0, 0, this.Height);
-             if (RightBorderDisplayed) e.Graphics.DrawLine(new Pen(RightBorderColor, RightBorderWidth), this.Width - 1, 0, this.Width - 1, this.Height);
-             if (TopBorderDisplayed) e.Graphics.DrawLine(new Pen(TopBorderColor, TopBorderWidth), 0, 0, this.Width, 0);
-             if (BottomBorderDisplayed) e.Graphics.DrawLine(new Pen(BottomBorderColor, BottomBorderWidth), 0, this.Height - 1, this.Width, this.Height - 1);
+             if (LeftBorderDisplayed) using (Pen BorderPen = new Pen(LeftBorderColor, LeftBorderWidth)) e.Graphics.DrawLine(BorderPen, 0, 0, 0, this.Height);
+             if (RightBorderDisplayed) using (Pen BorderPen = new Pen(RightBorderColor, RightBorderWidth)) e.Graphics.DrawLine(BorderPen, this.Width - 1, 0, this.Width - 1, this.Height);
+             if (TopBorderDisplayed) using (Pen BorderPen = new Pen(TopBorderColor, TopBorderWidth)) e.Graphics.DrawLine(BorderPen, 0, 0, this.Width, 0);
+             if (BottomBorderDisplayed) using (Pen BorderPen = new Pen(BottomBorderColor, BottomBorderWidth)) e.Graphics.DrawLine(BorderPen, 0, this.Height - 1, this.Width, this.Height - 1);
          }
 
             /*
@@ -1099,13 +1111,16 @@ namespace MiscCtrl
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             // Pressing gives the Click look until release or until the pointer leaves.
             MouseState = CtrlMouseState.Click;
             this.Invalidate();
         }
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            MouseState = CtrlMouseState.None;
+            base.OnMouseUp(e);
+            // Releasing over the button goes back to the hover look.
+            MouseState = this.ClientRectangle.Contains(e.Location) ? CtrlMouseState.Over : CtrlMouseState.None;
             this.Invalidate();
         }
         /// <summary>
@@ -1113,16 +1128,19 @@ namespace MiscCtrl
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             this.Invalidate();
         }
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             // Entering the control switches to the hover look.
             MouseState = CtrlMouseState.Over;
             this.Invalidate();
         }
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             MouseState = CtrlMouseState.None;
             this.Invalidate();
         }

@@ -38,13 +38,13 @@ namespace MiscCtrl
             switch (_Style)
             {
                 case Style.Full:
-                    GfxLib.Draw.Rectangle(g, _Bound, new SolidBrush(_Color), _Color, 0);
+                    using (SolidBrush oBrush = new SolidBrush(_Color)) GfxLib.Draw.Rectangle(g, _Bound, oBrush, _Color, 0);
                     break;
                 case Style.LeftLine:
-                    GfxLib.Draw.Rectangle(g, new Rectangle(_Bound.X, _Bound.Y, SelectionLineWidth, _Bound.Height), new SolidBrush(_Color), _Color, 0);
+                    using (SolidBrush oBrush = new SolidBrush(_Color)) GfxLib.Draw.Rectangle(g, new Rectangle(_Bound.X, _Bound.Y, SelectionLineWidth, _Bound.Height), oBrush, _Color, 0);
                     break;
                 case Style.RightLine:
-                    GfxLib.Draw.Rectangle(g, new Rectangle(_Bound.X + _Bound.Width - SelectionLineWidth, _Bound.Y, SelectionLineWidth, _Bound.Height), new SolidBrush(_Color), _Color, 0);
+                    using (SolidBrush oBrush = new SolidBrush(_Color)) GfxLib.Draw.Rectangle(g, new Rectangle(_Bound.X + _Bound.Width - SelectionLineWidth, _Bound.Y, SelectionLineWidth, _Bound.Height), oBrush, _Color, 0);
                     break;
             }
             g.SmoothingMode = Drawing2D.SmoothingMode.HighQuality;
@@ -99,7 +99,7 @@ namespace MiscCtrl
                         cBackColor = ItemLevelStyle[iLevel].BackColor;
 
                     e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.None;
-                    GfxLib.Draw.Rectangle(e.Graphics, RctItem, new SolidBrush(cBackColor), cBackColor, 0);
+                    using (SolidBrush oBrush = new SolidBrush(cBackColor)) GfxLib.Draw.Rectangle(e.Graphics, RctItem, oBrush, cBackColor, 0);
                     e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.HighQuality;
                     //Dessin de l'état survol
                     if (iItems == MouseIndex && IsSelectable(iItems) && OverStyle != Style.None)
@@ -190,18 +190,18 @@ namespace MiscCtrl
                 if (asscroll)
                 {
                     e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.None;
-                    GfxLib.Draw.Rectangle(e.Graphics, ScrollBarBound, new SolidBrush(ScrollBarColor), ScrollBarColor, 0);
+                    using (SolidBrush oBrush = new SolidBrush(ScrollBarColor)) GfxLib.Draw.Rectangle(e.Graphics, ScrollBarBound, oBrush, ScrollBarColor, 0);
 
                     if (ScrollMouseIndex != -1)
                     {
                         // Hover preview of where the thumb would land if the bar were clicked,
                         // drawn before the real thumb so the real thumb stays on top.
                         Rectangle RctScrollMouse = new Rectangle(ScrollBarBound.Left, (int)(ScrollMouseIndex * ScrollItemPixel), ScrollBarBound.Width, this.ScrollCursorHeight);
-                        GfxLib.Draw.Rectangle(e.Graphics, RctScrollMouse, new SolidBrush(this.ScrollBarOverCursorColor), ScrollBarOverCursorColor, 0);
+                        using (SolidBrush oBrush = new SolidBrush(this.ScrollBarOverCursorColor)) GfxLib.Draw.Rectangle(e.Graphics, RctScrollMouse, oBrush, ScrollBarOverCursorColor, 0);
                     }
 
                     Rectangle RctScroll = new Rectangle(ScrollBarBound.Left, (int)(FirstIndexVisible * ScrollItemPixel), this.ScrollBarBound.Width, (int)(GetTotalyVisibleLinesCount() * ScrollItemPixel));
-                    GfxLib.Draw.Rectangle(e.Graphics, RctScroll, new SolidBrush(ScrollBarCursorColor), ScrollBarCursorColor, 0);
+                    using (SolidBrush oBrush = new SolidBrush(ScrollBarCursorColor)) GfxLib.Draw.Rectangle(e.Graphics, RctScroll, oBrush, ScrollBarCursorColor, 0);
 
                     e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.HighQuality;
                 }
@@ -263,10 +263,9 @@ namespace MiscCtrl
             // relative to where the press started.
             MouseDownFirstIndexVisible = FirstIndexVisible;
 
-            // A press on the scroll bar gives MouseIndex -1, which is not selectable, so the
-            // scroll-bar branch inside this block is reached only when the hovered item is already
-            // the selected one.
-            if (IsSelectable(this.MouseIndex))
+            // A press on the scroll bar gives MouseIndex -1, which reaches the scroll-bar branch;
+            // a press on the selected item or an unselectable one changes nothing.
+            if (IsSelectable(this.MouseIndex) || this.MouseIndex == -1)
             {
                 if (this.MouseIndex != -1 && this.MouseIndex != this.SelectedIndex)
                     this.SelectedIndex = this.MouseIndex;
@@ -296,10 +295,10 @@ namespace MiscCtrl
         {
             bool bRefresh = false;
             int iIndex = CheckIndex(IndexFromPixel(new Point(e.X, e.Y)));
-            // Because || binds after &&, this updates MouseIndex for any index other than -1, even
-            // unselectable ones. When the pointer leaves the rows, iIndex is -1 and MouseIndex
-            // keeps its previous value.
-            if (iIndex != -1 || iIndex != this.MouseIndex && IsSelectable(iIndex))
+            // MouseIndex follows the row under the pointer, even an unselectable one. When the
+            // pointer leaves the rows, for example onto the scroll bar, it becomes -1, so a
+            // press there scrolls instead of selecting the last hovered row.
+            if (iIndex != -1 || iIndex != this.MouseIndex)
             {
                 this.MouseIndex = iIndex;
                 bRefresh = true;
@@ -505,7 +504,7 @@ namespace MiscCtrl
             {
                 if (this.MouseIndex != -1 && this.MouseIndex != this.SelectedIndex)
                     this.SelectedIndex = this.MouseIndex;
-                else
+                else if (AsScrolling() && GfxLib.Misc.PointIsInRectangle(_MouseLocation, ScrollBarBound))
                     this.FirstIndexVisible = this.ScrollMouseIndex;
             }
         }
@@ -769,8 +768,8 @@ namespace MiscCtrl
                     {
                         if (SelectedIndex < this.FirstIndexVisible)
                             this.FirstIndexVisible = SelectedIndex;
-                        else if (this.SelectedIndex > this.FirstIndexVisible + this.GetTotalyVisibleLinesCount())
-                            this.FirstIndexVisible = this.SelectedIndex - this.GetTotalyVisibleLinesCount();
+                        else if (this.SelectedIndex > this.FirstIndexVisible + this.GetTotalyVisibleLinesCount() - 1)
+                            this.FirstIndexVisible = this.SelectedIndex - this.GetTotalyVisibleLinesCount() + 1;
                     }
                 }
             }
@@ -949,10 +948,10 @@ namespace MiscCtrl
 
             if (!IsTotalyVisibleItemIndex(_Index))
             {
-                // Near the end of the list, the top is set one row higher than Count-visible. For
-                // example, 40 items with 10 visible gives a top of 29.
+                // Near the end of the list, the top is set so the last page stays full. For
+                // example, 40 items with 10 visible gives a top of 30.
                 if (_Index + GetTotalyVisibleLinesCount() > Count)
-                    FirstIndexVisible = Count - GetTotalyVisibleLinesCount() - 1;
+                    FirstIndexVisible = Count - GetTotalyVisibleLinesCount();
                 else
                     FirstIndexVisible = _Index;
             }
@@ -999,8 +998,13 @@ namespace MiscCtrl
         public void Clear()
         {
 
-            // The selection and scroll indices are not reset, and no repaint is requested.
+            // The selection, hover and scroll indices are reset with the items, and the list is
+            // repainted.
             Items.Clear();
+            _SelectedIndex = -1;
+            MouseIndex = -1;
+            FirstIndexVisible = 0;
+            this.Invalidate();
 
 
         }
