@@ -38,6 +38,10 @@ namespace AgentPim.Tests
         public static void Scan()
         {
             MainForm _Form = StartAgent();
+            // Base occupée : la scrutation reprend au passage suivant
+            using ((IDisposable)typeof(DataBaseLib.DB.Connection).GetMethod("Open", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null))
+                Tick(Get<Timer>(_Form, "Timer_AgendaAlarm"));
+            Assert.True(Get<Timer>(_Form, "Timer_AgendaAlarm").Enabled);
             AddDueAlarms(3);
             DataBaseLib.DB.Execute("INSERT INTO Agenda (Title, StartDate, AlarmDate, Alarm) VALUES ('Demain', @p0, @p0, 1)", DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss"));
             Tick(Get<Timer>(_Form, "Timer_AgendaAlarm"));

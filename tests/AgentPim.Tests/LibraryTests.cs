@@ -71,6 +71,34 @@ namespace AgentPim.Tests
             Assert.False(Has(Paint.Render(_Button), IsRed));
         }
 
+        private static int DarkCount(Bitmap ABitmap)
+        {
+            int _Count = 0;
+            for (int x = 0; x < ABitmap.Width; x++)
+                for (int y = 0; y < ABitmap.Height; y++)
+                    if (ABitmap.GetPixel(x, y).GetBrightness() < 0.3) _Count++;
+            return _Count;
+        }
+
+        [Fact]
+        public void L2_WebFlatButtonBlinksItsTextAndFollowsTheHoverFont()
+        {
+            var _Button = new WebFlatBtn { BackColor = Color.White, Size = new Size(100, 40), Text = "█", Font = new Font("Arial", 6), ForeColor = Color.Black, OverTextColor = Color.Black, OverTextFont = new Font("Arial", 24) };
+            int _Normal = DarkCount(Paint.Render(_Button));
+            Assert.True(_Normal > 0);
+            bool _Entered = false, _Released = false;
+            _Button.MouseEnter += (sender, e) => _Entered = true;
+            _Button.MouseUp += (sender, e) => _Released = true;
+            AgentProcess.Raise(_Button, "OnMouseEnter", EventArgs.Empty);
+            AgentProcess.Raise(_Button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.True(_Entered && _Released);
+            Assert.True(DarkCount(Paint.Render(_Button)) > 4 * _Normal);
+
+            _Button.BlinkText = true;
+            ControlsTests.Tick(_Button, "BlinkTimer");
+            Assert.Equal(0, DarkCount(Paint.Render(_Button)));
+        }
+
         [Fact]
         public void L3_StringListFindsSelectsAndDeletesItemsById()
         {
@@ -88,6 +116,37 @@ namespace AgentPim.Tests
         }
 
         [Fact]
+        public void L3_StringListScrollsToKeepTheSelectionInView()
+        {
+            // 10 lignes de 20 px dans 60 px : 3 lignes visibles et une barre de défilement
+            var _List = new WebFlatStringList { Size = new Size(150, 60) };
+            for (int i = 0; i < 10; i++) _List.Add(i, 0, "n" + i, "Ligne " + i);
+            _List.SelectedIndex = 0;
+            for (int i = 0; i < 3; i++) AgentProcess.Raise(_List, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Assert.Equal(3, _List.SelectedIndex);
+            Assert.Equal(1, AgentProcess.Get<int>(_List, "FirstIndexVisible"));
+            _List.SetVisibleItem(9);
+            Assert.Equal(7, AgentProcess.Get<int>(_List, "FirstIndexVisible"));
+            // Un clic gauche sur la ligne déjà sélectionnée ne fait pas défiler
+            _List.SelectedIndex = 8;
+            _List.SelectFromPosition(MouseButtons.Left, new Point(10, 25));
+            Assert.Equal(7, AgentProcess.Get<int>(_List, "FirstIndexVisible"));
+
+            // Survol d'une ligne puis clic sur la barre : la liste défile, rien n'est sélectionné
+            _List.SelectedIndex = -1;
+            AgentProcess.Raise(_List, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 10, 5, 0));
+            AgentProcess.Raise(_List, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 148, 10, 0));
+            AgentProcess.Raise(_List, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 148, 10, 0));
+            Assert.Equal(-1, _List.SelectedIndex);
+            Assert.Equal(0, AgentProcess.Get<int>(_List, "FirstIndexVisible"));
+
+            _List.SelectedIndex = 5;
+            _List.Clear();
+            Assert.Equal(-1, _List.SelectedIndex);
+            Assert.Equal(0, AgentProcess.Get<int>(_List, "FirstIndexVisible"));
+        }
+
+        [Fact]
         public void L4_ImageGridCountsPartialRowsAsWholeRows()
         {
             var _Viewer = new ImagesListViewer { Size = new Size(150, 500), ImagesSize = new Size(50, 50), ImagesMargin = new Padding(0), ColumnsSpacing = 0, RowsSpacing = 0 };
@@ -101,6 +160,33 @@ namespace AgentPim.Tests
             _Viewer.Delete(3);
             Assert.Equal(6, _Viewer.ImagesCount);
             Assert.Equal(2, _Viewer.RowsCount);
+        }
+
+        [Fact]
+        public void L4_ImageGridSurvivesNarrowWidthsEmptyImagesAndClear()
+        {
+            var _Viewer = new ImagesListViewer { BackColor = Color.White, Size = new Size(30, 200), ImagesSize = new Size(50, 50), ImagesMargin = new Padding(0), ColumnsSpacing = 0, RowsSpacing = 0 };
+            _Viewer.Add(1, "Un & <deux>", Paint.Filled(50, 50, Color.Blue));
+            _Viewer.Add(2, "Sans image", null);
+            Assert.Equal(2, _Viewer.RowsCount);
+            Paint.Render(_Viewer);
+            var _DataSet = new DataSet();
+            _DataSet.ReadXml(new StringReader(_Viewer.ToXmlString("Image")));
+            Assert.Equal("Un & <deux>", _DataSet.Tables["Image"].Rows[0]["Label"]);
+            _Viewer.SelectedIndex = 1;
+            _Viewer.Clear();
+            Assert.Equal(-1, _Viewer.SelectedId);
+
+            // Les marges comptent dans la hauteur : 2 lignes de 70 px dépassent 120 px
+            _Viewer = new ImagesListViewer { Size = new Size(150, 120), ImagesSize = new Size(50, 50), ImagesMargin = new Padding(0, 10, 0, 10), ColumnsSpacing = 0, RowsSpacing = 0 };
+            for (int i = 0; i < 6; i++) _Viewer.Add(i, "", Paint.Filled(50, 50, Color.Blue));
+            Assert.True(_Viewer.VerticalScrollBarVisible);
+
+            // L'ombre de gauche se peint au bord du contrôle, où qu'il soit dans son parent
+            _Viewer = new ImagesListViewer { BackColor = Color.White, Location = new Point(50, 20), Size = new Size(100, 100) };
+            _Viewer.Shadow.LeftVisible = true;
+            _Viewer.Shadow.LeftImage = Paint.Filled(3, 1, Color.Lime);
+            Assert.Equal(Color.Lime.ToArgb(), Paint.Render(_Viewer).GetPixel(1, 50).ToArgb());
         }
 
         [Fact]
@@ -131,6 +217,20 @@ namespace AgentPim.Tests
         }
 
         [Fact]
+        public void L6_AlphabetTabsRepaintWhenTheIndexChangesFromCode()
+        {
+            var _Tabs = new CharTabsCtrl();
+            var _Form = new Form();
+            _Form.Controls.Add(_Tabs);
+            _Form.Show();
+            bool _Invalidated = false;
+            _Tabs.Invalidated += (sender, e) => _Invalidated = true;
+            _Tabs.SetTabIndex(4, false);
+            Assert.True(_Invalidated);
+            _Form.Dispose();
+        }
+
+        [Fact]
         public void L7_ComboBoxesListFrenchNamedColoursAndColouredItems()
         {
             var _Colors = new ColorComboBox();
@@ -147,6 +247,25 @@ namespace AgentPim.Tests
             Assert.Equal(1, _Items.IndexOfId(8));
             _Items.SelectedIndex = 0;
             Assert.Equal("Urgent", _Items.SelectedItemObject().ToString());
+        }
+
+        [Fact]
+        public void L7_ComboBoxesDrawPlainTextAndReadOnlyItems()
+        {
+            Bitmap _Bitmap = Paint.Filled(100, 20, Color.White);
+            var _Box = (ComboBox)Activator.CreateInstance(typeof(ImageBtn).Assembly.GetType("MiscCtrl.ComboBoxEx"), true);
+            _Box.Items.Add("█████");
+            using (Graphics g = Graphics.FromImage(_Bitmap))
+                AgentProcess.Raise(_Box, "OnDrawItem", new DrawItemEventArgs(g, new Font("Arial", 10), new Rectangle(0, 0, 100, 20), 0, DrawItemState.None, Color.Black, Color.White));
+            Assert.True(DarkCount(_Bitmap) > 0);
+
+            // En lecture seule, l'élément survolé garde un texte lisible
+            _Bitmap = Paint.Filled(100, 20, Color.White);
+            var _ReadOnly = new ModComboBox { ReadOnly = true };
+            _ReadOnly.Items.Add("█████");
+            using (Graphics g = Graphics.FromImage(_Bitmap))
+                AgentProcess.Raise(_ReadOnly, "OnDrawItem", new DrawItemEventArgs(g, new Font("Arial", 10), new Rectangle(0, 0, 100, 20), 0, DrawItemState.Selected));
+            Assert.True(DarkCount(_Bitmap) > 0);
         }
 
         [Fact]
@@ -179,18 +298,27 @@ namespace AgentPim.Tests
             Assert.Equal("Remarque", _Grid.Columns["Note"].HeaderText);
             Assert.Equal(60, _Grid.Columns["Note"].Width);
             Assert.Equal(1, DataBaseLib.DataGrid.GetLastVisibleColumnIndex(_Grid));
+            // Au-delà de neuf colonnes, les index d'affichage se comparent en nombres
+            var _Wide = new DataGridView();
+            for (int i = 0; i < 11; i++) _Wide.Columns.Add("C" + i, "C" + i);
+            Assert.Equal(10, DataBaseLib.DataGrid.GetLastVisibleColumnIndex(_Wide));
+            for (int i = 0; i < 9; i++) _Wide.Columns[i].Visible = false;
+            Assert.Equal(9, DataBaseLib.DataGrid.GetFirstVisibleColumnIndex(_Wide));
             Assert.Equal(ContentAlignment.BottomRight, CustomGrid.Tools.DataGridViewContentAlignmentToContentAlignment(DataGridViewContentAlignment.BottomRight));
             _Form.Dispose();
         }
 
-        private static Image Glass(bool AEnabled)
+        // Le verre dans une image, ou peint sur ASurface quand elle est donnée
+        private static Image Glass(bool AEnabled, params Graphics[] ASurface)
         {
-            return GlassCtrl.Draw.VistaGlass(new SizeF(60, 30), "", new Font("Arial", 8), Color.Black, 0, Paint.Filled(10, 10, Color.Red), AEnabled,
+            object[] _Arguments = { new SizeF(60, 30), "", new Font("Arial", 8), Color.Black, 0, Paint.Filled(10, 10, Color.Red), AEnabled,
                 true, true, 4, 1, 1, 2, 2, Color.White, Color.Black, Color.White, Color.LightBlue, Color.SkyBlue, Color.SteelBlue, Color.LightSteelBlue,
                 Color.Navy, Color.Navy, Color.White, Color.White, GlassCtrl.TState.Default, TextImageRelation.ImageBeforeText, GlassCtrl.TAlignment.MiddleCenter,
                 GlassCtrl.TOrientation.Horizontal, "", new Font("Arial", 7), Color.Gray, 0, Color.Black, 0, GlassCtrl.TDefaultRendering.DrawAll,
                 GlassCtrl.TOverRendering.DrawAll, CompositingQuality.HighQuality, SmoothingMode.AntiAlias, TextRenderingHint.AntiAlias,
-                255, false, GlassCtrl.BlinkState.Show, false, GlassCtrl.BlinkState.Show);
+                255, false, GlassCtrl.BlinkState.Show, false, GlassCtrl.BlinkState.Show };
+            return (Image)typeof(GlassCtrl.Draw).GetMethods().Single(m => m.Name == "VistaGlass" && m.GetParameters().Length == _Arguments.Length + ASurface.Length)
+                .Invoke(null, ASurface.Cast<object>().Concat(_Arguments).ToArray());
         }
 
         [Fact]
@@ -203,6 +331,10 @@ namespace AgentPim.Tests
             Assert.False(Has(_Disabled, IsRed));
             Assert.False(Has(_Disabled, c => c.B > c.R + 40));
             Assert.True(Has(_Disabled, c => IsGrey(c) && c.R < 220));
+            // Peint sur la surface d'un contrôle, le verre a le même corps
+            Bitmap _Surface = Paint.Filled(60, 30, Color.White);
+            using (Graphics g = Graphics.FromImage(_Surface)) Glass(true, g);
+            Assert.True(Has(_Surface, c => c.B > c.R + 40));
         }
 
         [Fact]
@@ -216,6 +348,11 @@ namespace AgentPim.Tests
             }
             Assert.Equal(Color.Blue.ToArgb(), _Bitmap.GetPixel(10, 10).ToArgb());
             Assert.True(Has(_Bitmap.Clone(new Rectangle(20, 0, 20, 20), _Bitmap.PixelFormat), IsRed));
+            // Arrondi à droite seulement : pas d'éperon sur le coin arrondi, bord gauche complet
+            Bitmap _Round = Paint.Filled(40, 20, Color.White);
+            using (Graphics g = Graphics.FromImage(_Round)) GfxLib.Draw.RoundRectangle(g, new Rectangle(0, 0, 40, 20), 6, Pens.Black, GfxLib.TPosition.Right);
+            Assert.Equal(Color.White.ToArgb(), _Round.GetPixel(38, 0).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), _Round.GetPixel(0, 3).ToArgb());
 
             Bitmap _Red = Paint.Filled(2, 2, Color.FromArgb(200, 255, 0, 0));
             Near(Color.FromArgb(100, 255, 0, 0), GfxLib.Images.Opacity(_Red, 50).GetPixel(0, 0));
@@ -235,6 +372,10 @@ namespace AgentPim.Tests
         {
             Assert.Equal("bc", CommonLib.Strings.GetStringBetween("a|bc|d", "|"));
             Assert.Equal("", CommonLib.Strings.GetStringBetween("a|bc", "|"));
+            Assert.Equal("x", CommonLib.Strings.GetStringBetween("x|x|y", "|"));
+            Assert.Equal("i", CommonLib.Strings.GetAlphaCharFromIndex(9));
+            Assert.True(CommonLib.Strings.IsLetter("Noël"));
+            Assert.False(CommonLib.Strings.IsLetter("a1"));
             Assert.Equal("x", CommonLib.Strings.GetStringBetween("[x]", "[", "]"));
             Assert.Equal("Ecole a Noel", CommonLib.Strings.AccentReplace("École à Noël"));
             Assert.True(CommonLib.Strings.IsNumeric("-1,5"));
@@ -252,6 +393,13 @@ namespace AgentPim.Tests
         public void L13_DatesFollowIsoWeeksAndFrenchOrdering()
         {
             Assert.Equal(53, CommonLib.DatesTimes.GetWeekNumber(new DateTime(2021, 1, 1)));
+            Assert.False(CommonLib.DatesTimes.IsInSameWeek(new DateTime(2025, 12, 10), new DateTime(2026, 12, 9)));
+            Assert.True(CommonLib.DatesTimes.IsInSameWeek(new DateTime(2024, 12, 31), new DateTime(2025, 1, 2)));
+            // L'anniversaire du mois n'est pas encore passé : l'année en cours ne compte pas
+            var _Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            Assert.StartsWith("2 ans, 11 mois et ", CommonLib.DatesTimes.GetOldStr(DateTime.Now.AddYears(-3).AddDays(1)));
+            System.Threading.Thread.CurrentThread.CurrentCulture = _Culture;
             Assert.True(CommonLib.DatesTimes.IsWeekEnd(new DateTime(2026, 12, 13)));
             Assert.Equal(new DateTime(2026, 12, 7), CommonLib.DatesTimes.GetFirstDayOfWeek(new DateTime(2026, 12, 13)));
             Assert.Equal(new DateTime(2024, 2, 29), CommonLib.DatesTimes.GetLastDaysOfMonth(2, 2024));
@@ -273,6 +421,7 @@ namespace AgentPim.Tests
             Assert.False(File.Exists(_Target + "b.log"));
             Assert.True(CommonLib.Files.DeleteAllFilesInDir(_Source, "*.log"));
             Assert.False(File.Exists(_Source + "b.log"));
+            Assert.Equal("", CommonLib.Files.GetVersionStr(_Source + "a.txt"));
 
             Assert.False(CommonLib.Disk.IsUsb("/"));
             Assert.Equal(DriveType.Fixed, CommonLib.Disk.GetDriveType("/"));
@@ -290,6 +439,10 @@ namespace AgentPim.Tests
             Assert.True(CommonLib.SystemProcess.ProcessNameIsRunning(System.Diagnostics.Process.GetCurrentProcess().ProcessName));
             Assert.False(CommonLib.SystemProcess.ProcessNameIsRunning("aucun-processus"));
             Assert.Equal(new Point(50, 100), CommonLib.WinForm.ReplaceInWorkingArea(new Point(50, 100), new Size(10, 10)));
+            // Aucun dialogue ne bloque l'appelant
+            var _Version = System.Threading.Tasks.Task.Run(() => CommonLib.SystemMisc.IsGoodDotNetFrameWorkVersion(40));
+            Assert.True(_Version.Wait(10000) && _Version.Result);
+            Assert.True(System.Threading.Tasks.Task.Run(() => CommonLib.SystemProcess.GetSoftNameFromMainWindowHandle(0)).Wait(10000));
         }
 
         [Fact]
