@@ -440,9 +440,14 @@ namespace AgentPim.Tests
             Assert.False(CommonLib.SystemProcess.ProcessNameIsRunning("aucun-processus"));
             Assert.Equal(new Point(50, 100), CommonLib.WinForm.ReplaceInWorkingArea(new Point(50, 100), new Size(10, 10)));
             // Aucun dialogue ne bloque l'appelant
-            var _Version = System.Threading.Tasks.Task.Run(() => CommonLib.SystemMisc.IsGoodDotNetFrameWorkVersion(40));
-            Assert.True(_Version.Wait(10000) && _Version.Result);
-            Assert.True(System.Threading.Tasks.Task.Run(() => CommonLib.SystemProcess.GetSoftNameFromMainWindowHandle(0)).Wait(10000));
+            bool _GoodVersion = false;
+            var _Calls = new System.Threading.Thread(() =>
+            {
+                _GoodVersion = CommonLib.SystemMisc.IsGoodDotNetFrameWorkVersion(40);
+                CommonLib.SystemProcess.GetSoftNameFromMainWindowHandle(0);
+            }) { IsBackground = true };
+            _Calls.Start();
+            Assert.True(_Calls.Join(10000) && _GoodVersion);
         }
 
         [Fact]
