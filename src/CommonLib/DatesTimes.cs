@@ -287,7 +287,7 @@ namespace CommonLib
         /// </summary>
         public static int GetWeekNumber(DateTime ADate)
         {
-            // The Thursday of the week decides its year, as ISO does.
+            // Le jeudi de la semaine en donne l'année, comme le veut l'ISO.
             int result = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(ADate.AddDays(4 - GetDayOfWeekNumber(ADate)), System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
             return result;
         }

@@ -69,7 +69,7 @@ namespace GfxLib
             }
             // Top edge. Each AddLine or AddArc joins the previous figure point, so every edge and
             // arc must be added in clockwise order.
-            // Right rounds only the end of the top edge, so the edge stops where its arc starts.
+            // Right n'arrondit que la fin du bord haut : le bord s'arrête où son arc commence.
             sGp.AddLine(ARect.Left + sR, ARect.Top, ARect.Right - 1 - (APosition == TPosition.Right ? AEllipse : sR), ARect.Top);
             if ((((APosition == TPosition.All) || (APosition == TPosition.Top)) || (APosition == TPosition.Right)))
             {

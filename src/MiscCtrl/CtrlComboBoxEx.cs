@@ -32,7 +32,7 @@ namespace MiscCtrl {
                 using (Pen pen = new Pen(ea.BackColor)) ea.Graphics.DrawRectangle(pen, rect);
 
                 ComboBoxExItem item = new ComboBoxExItem("", -1);
-                // Without an ImageList, items are drawn as text only, with no image room.
+                // Sans ImageList, les éléments sont dessinés en texte seul, sans place pour l'image.
                 Size imageSize = imageList != null ? imageList.ImageSize : Size.Empty;
                 Rectangle bounds = ea.Bounds;
                 // Centres the image vertically. For example, a 20-pixel item with a 16-pixel image

@@ -561,7 +561,7 @@ namespace MiscCtrl {
                 // With stretching off, the image keeps its own pixel size, and any size chosen
                 // above only affects where it is placed.
                 if (StretchImage == false) TempSize = new Size(TempImage.Width, TempImage.Height);
-                // The control's own image, which the effects below copy and never change.
+                // Image du contrôle : les effets ci-dessous la copient sans jamais la modifier.
                 Image _StateImage = TempImage;
                 // A disabled button gets only the DisableImageAlpha grey treatment. The shadow,
                 // grey and alpha effects of each state are skipped.
@@ -597,7 +597,7 @@ namespace MiscCtrl {
                     if (CtrlMouseState == MouseState.Over && OverImageAlpha != 0) TempImage = GfxLib.Images.AlphaChange(TempImage, OverImageAlpha);
                     else if (CtrlMouseState == MouseState.Press && PressImageAlpha != 0) TempImage = GfxLib.Images.AlphaChange(TempImage, PressImageAlpha);
                     else if (CtrlMouseState == MouseState.Default && ImageAlpha != 0) TempImage = GfxLib.Images.AlphaChange(TempImage, ImageAlpha);
-                    // The intermediate grey copy is no longer needed.
+                    // L'image grise intermédiaire n'est plus utile
                     if (_GreyImage != TempImage && _GreyImage != _StateImage) _GreyImage.Dispose();
                 }
                 // The main image is drawn after its shadow so it sits on top of it.

@@ -143,7 +143,7 @@ namespace MiscCtrl
 					_textColor = SystemColors.HighlightText;
 				}
 
-				// A read-only list shows no highlight, so the text keeps its normal colour.
+				// En lecture seule, pas de surbrillance : le texte garde sa couleur normale.
 				if (ReadOnly)
 				{
 					_backColor = Color.WhiteSmoke;

@@ -768,8 +768,8 @@ namespace MiscCtrl
             /*
              *  Determination des tailles du texte
              */
-            // The hover and press fonts follow the same rule as the text colours below, and fall
-            // back to Font when they are not set.
+            // Les polices de survol et d'appui suivent la même règle que les couleurs du texte
+            // plus bas, et laissent place à Font quand elles ne sont pas définies.
             Font TextFont = this.Font;
             if (this.Enabled && MouseState == CtrlMouseState.Over && OverTextFont != null)
                 TextFont = OverTextFont;
@@ -978,7 +978,7 @@ namespace MiscCtrl
                      e.Graphics.DrawImage(DrawingImage, new Rectangle((int)ImageAbsPoint.X, (int)ImageAbsPoint.Y, ImageSise.Width, ImageSise.Height));
                  }
                  #endregion
-                 // The bitmaps made for this paint are released once drawn.
+                 // Les images faites pour ce dessin sont libérées une fois dessinées.
                  if (DrawingImage != OpacityImage) OpacityImage.Dispose();
                  DrawingImage.Dispose();
 
@@ -1119,7 +1119,7 @@ namespace MiscCtrl
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            // Releasing over the button goes back to the hover look.
+            // Relâché sur le bouton, il reprend l'aspect de survol.
             MouseState = this.ClientRectangle.Contains(e.Location) ? CtrlMouseState.Over : CtrlMouseState.None;
             this.Invalidate();
         }
