@@ -69,10 +69,7 @@ namespace AgentPim.Tests
 
         private static bool Dark(Bitmap ABitmap)
         {
-            for (int x = 0; x < ABitmap.Width; x++)
-                for (int y = 0; y < ABitmap.Height; y++)
-                    if (ABitmap.GetPixel(x, y).GetBrightness() < 0.3) return true;
-            return false;
+            return Paint.DarkCount(ABitmap) > 0;
         }
 
         public static void Tick(object AControl, string ATimer)

@@ -71,20 +71,11 @@ namespace AgentPim.Tests
             Assert.False(Has(Paint.Render(_Button), IsRed));
         }
 
-        private static int DarkCount(Bitmap ABitmap)
-        {
-            int _Count = 0;
-            for (int x = 0; x < ABitmap.Width; x++)
-                for (int y = 0; y < ABitmap.Height; y++)
-                    if (ABitmap.GetPixel(x, y).GetBrightness() < 0.3) _Count++;
-            return _Count;
-        }
-
         [Fact]
         public void L2_WebFlatButtonBlinksItsTextAndFollowsTheHoverFont()
         {
             var _Button = new WebFlatBtn { BackColor = Color.White, Size = new Size(100, 40), Text = "█", Font = new Font("Arial", 6), ForeColor = Color.Black, OverTextColor = Color.Black, OverTextFont = new Font("Arial", 24) };
-            int _Normal = DarkCount(Paint.Render(_Button));
+            int _Normal = Paint.DarkCount(Paint.Render(_Button));
             Assert.True(_Normal > 0);
             bool _Entered = false, _Released = false;
             _Button.MouseEnter += (sender, e) => _Entered = true;
@@ -92,11 +83,11 @@ namespace AgentPim.Tests
             AgentProcess.Raise(_Button, "OnMouseEnter", EventArgs.Empty);
             AgentProcess.Raise(_Button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Assert.True(_Entered && _Released);
-            Assert.True(DarkCount(Paint.Render(_Button)) > 4 * _Normal);
+            Assert.True(Paint.DarkCount(Paint.Render(_Button)) > 4 * _Normal);
 
             _Button.BlinkText = true;
             ControlsTests.Tick(_Button, "BlinkTimer");
-            Assert.Equal(0, DarkCount(Paint.Render(_Button)));
+            Assert.Equal(0, Paint.DarkCount(Paint.Render(_Button)));
         }
 
         [Fact]
@@ -257,7 +248,7 @@ namespace AgentPim.Tests
             _Box.Items.Add("█████");
             using (Graphics g = Graphics.FromImage(_Bitmap))
                 AgentProcess.Raise(_Box, "OnDrawItem", new DrawItemEventArgs(g, new Font("Arial", 10), new Rectangle(0, 0, 100, 20), 0, DrawItemState.None, Color.Black, Color.White));
-            Assert.True(DarkCount(_Bitmap) > 0);
+            Assert.True(Paint.DarkCount(_Bitmap) > 0);
 
             // En lecture seule, l'élément survolé garde un texte lisible
             _Bitmap = Paint.Filled(100, 20, Color.White);
@@ -265,7 +256,7 @@ namespace AgentPim.Tests
             _ReadOnly.Items.Add("█████");
             using (Graphics g = Graphics.FromImage(_Bitmap))
                 AgentProcess.Raise(_ReadOnly, "OnDrawItem", new DrawItemEventArgs(g, new Font("Arial", 10), new Rectangle(0, 0, 100, 20), 0, DrawItemState.Selected));
-            Assert.True(DarkCount(_Bitmap) > 0);
+            Assert.True(Paint.DarkCount(_Bitmap) > 0);
         }
 
         [Fact]

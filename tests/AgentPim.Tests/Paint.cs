@@ -16,6 +16,16 @@ namespace AgentPim.Tests
             return _Bitmap;
         }
 
+        // Nombre de pixels sombres de l'image
+        public static int DarkCount(Bitmap ABitmap)
+        {
+            int _Count = 0;
+            for (int x = 0; x < ABitmap.Width; x++)
+                for (int y = 0; y < ABitmap.Height; y++)
+                    if (ABitmap.GetPixel(x, y).GetBrightness() < 0.3) _Count++;
+            return _Count;
+        }
+
         public static Bitmap Filled(int AWidth, int AHeight, Color AColor)
         {
             Bitmap _Bitmap = new Bitmap(AWidth, AHeight);
