@@ -319,6 +319,7 @@ namespace AgentPim
 
         private void Menu_Exit_Click(object sender, EventArgs e)
         {
+            TrayIcon.Dispose(); // Retirer l'icône avant la fin de la boucle de messages
             this.Close();
         }
 

@@ -187,12 +187,16 @@ namespace AgentPim.Tests
             Assert.Contains(DateTime.Now.Year.ToString(), _Copyright);
         }
 
-        // A8
+        // A8 : dans la boucle de messages, comme Program la lance ; l'icône est libérée avant la fin
         public static void Quit()
         {
             MainForm _Form = StartAgent();
-            Get<ToolStripMenuItem>(_Form, "Menu_Exit").PerformClick();
+            bool _TrayDisposed = false;
+            Get<NotifyIcon>(_Form, "TrayIcon").Disposed += (sender, e) => _TrayDisposed = true;
+            _Form.BeginInvoke((Action)(() => Get<ToolStripMenuItem>(_Form, "Menu_Exit").PerformClick()));
+            Application.Run(_Form);
             Assert.True(_Form.IsDisposed);
+            Assert.True(_TrayDisposed);
         }
 
         // A9 : après un affichage, la marque cache les alarmes ; le double-clic la lève
