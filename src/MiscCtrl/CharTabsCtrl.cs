@@ -409,9 +409,8 @@ namespace MiscCtrl
 			{
 				// 27 tabs share the expanded width minus one control height, which leaves a
 				// half-height end cap on each side. With ExpandWidth 290 and Height 20, (290 - 20)
-				// / 27 gives a width of 10. The division is integer, so Floor has nothing left to
-				// round.
-				return new System.Drawing.Size((int)(System.Math.Floor((decimal)((ExpandWidth - this.Height) / 27))), this.Height);
+				// / 27 gives a width of 10.
+				return new System.Drawing.Size((ExpandWidth - this.Height) / 27, this.Height);
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -592,7 +591,7 @@ namespace MiscCtrl
 
 						// Both lines are drawn in SelectedTabLineColor for the selected tab and
 						// OverTabLineColor for the hovered tab, each with its own line width.
-						using (System.Drawing.Pen lPen = new System.Drawing.Pen(SelectedTabLineColor, (float)SelectedTabColorLineWidth))
+						using (System.Drawing.Pen lPen = new System.Drawing.Pen(SelectedTabLineColor, SelectedTabColorLineWidth))
 						{
 							e.Graphics.DrawLine(lPen, new System.Drawing.Point(lPosition + lOffsetLeft, lLineY1), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY1));
 							e.Graphics.DrawLine(lPen, new System.Drawing.Point(lPosition + lOffsetLeft, lLineY2), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY2));
@@ -605,7 +604,7 @@ namespace MiscCtrl
 						int lLineY2 = CharTabTopMargin + lTextHeight + 0;
 						int lOffsetLeft = (TabSize.Width - lTextWidth) / 2;
 
-						using (System.Drawing.Pen lPen = new System.Drawing.Pen(OverTabLineColor, (float)OverTabColorLineWidth))
+						using (System.Drawing.Pen lPen = new System.Drawing.Pen(OverTabLineColor, OverTabColorLineWidth))
 						{
 							e.Graphics.DrawLine(lPen, new System.Drawing.Point(lPosition + lOffsetLeft, lLineY1), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY1));
 							e.Graphics.DrawLine(lPen, new System.Drawing.Point(lPosition + lOffsetLeft, lLineY2), new System.Drawing.Point(lPosition + lOffsetLeft + lTextWidth, lLineY2));

@@ -49,17 +49,17 @@ namespace MiscCtrl {
                         imageList.Draw(ea.Graphics, bounds.Left + 3, bounds.Top + margin, item.ImageIndex);
                         // Text starts 5 pixels past the image, which is drawn 3 pixels in from the
                         // left.
-                        ea.Graphics.DrawString(item.Text, GfxLib.Text.AdjustToNormalFontSize(ea.Graphics, ea.Font), new SolidBrush(ea.ForeColor), (float)bounds.Left + imageSize.Width + 5, (float)bounds.Top + margin);
+                        ea.Graphics.DrawString(item.Text, GfxLib.Text.AdjustToNormalFontSize(ea.Graphics, ea.Font), new SolidBrush(ea.ForeColor), bounds.Left + imageSize.Width + 5, bounds.Top + margin);
                     }
                     else {
-                        ea.Graphics.DrawString(item.Text, GfxLib.Text.AdjustToNormalFontSize(ea.Graphics, ea.Font), new SolidBrush(ea.ForeColor), (float)bounds.Left, (float)bounds.Top + margin);
+                        ea.Graphics.DrawString(item.Text, GfxLib.Text.AdjustToNormalFontSize(ea.Graphics, ea.Font), new SolidBrush(ea.ForeColor), bounds.Left, bounds.Top + margin);
                     }
                 }
                 catch {
                     if (ea.Index != -1)
-                        ea.Graphics.DrawString(this.Items[ea.Index].ToString(), GfxLib.Text.AdjustToNormalFontSize(ea.Graphics, ea.Font), new SolidBrush(ea.ForeColor), (float)bounds.Left, (float)bounds.Top + margin);
+                        ea.Graphics.DrawString(this.Items[ea.Index].ToString(), GfxLib.Text.AdjustToNormalFontSize(ea.Graphics, ea.Font), new SolidBrush(ea.ForeColor), bounds.Left, bounds.Top + margin);
                     else
-                        ea.Graphics.DrawString(this.Text, GfxLib.Text.AdjustToNormalFontSize(ea.Graphics, ea.Font), new SolidBrush(ea.ForeColor), (float)bounds.Left, (float)bounds.Top + margin);
+                        ea.Graphics.DrawString(this.Text, GfxLib.Text.AdjustToNormalFontSize(ea.Graphics, ea.Font), new SolidBrush(ea.ForeColor), bounds.Left, bounds.Top + margin);
                 }
             }
 

@@ -504,10 +504,10 @@ namespace MiscCtrl {
             // Mouse leave events can be missed, for example when a window pops up over the button.
             // So every paint checks the real pointer position and falls back to the idle look when
             // the pointer is outside the control.
-            if (GfxLib.Misc.PointIsInRectangle(new Point(PointToClient(MousePosition).X, PointToClient(MousePosition).Y), new Rectangle(0, 0, Width, Height)) == false) {
+            if (!GfxLib.Misc.PointIsInRectangle(PointToClient(MousePosition), new Rectangle(0, 0, Width, Height))) {
                 CtrlMouseState = MouseState.Default;
             }
-            //PropreritÃ© graphique
+            //Propriété graphique
             e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
             // The text methods below receive TextRendering separately.
@@ -517,7 +517,7 @@ namespace MiscCtrl {
             Image TempImage = null;
             Point TempLocation = new Point(0, 0);
             Size TempSize = new Size(Width, Height);
-            //Cherche l'image en fonction de l'Ã©vÃ©nement souris
+            //Cherche l'image en fonction de l'événement souris
             if (CtrlMouseState == MouseState.Over) {
                 //MouseOver
                 if (OverImage != null) TempImage = OverImage;

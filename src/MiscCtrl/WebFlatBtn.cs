@@ -724,19 +724,19 @@ namespace MiscCtrl
             /*
              *  Determination des tailles des images
              */
-            Size ImageSise = new Size(0, 0);
+            Size CurrentImageSize = new Size(0, 0);
             // With no base image, the size stays 0×0 unless a state image below provides one. The
             // text then fills the block alone, with the spacing still added.
             if (Image != null)
             {
-                ImageSise.Height = Image.Height;
-                ImageSise.Width = Image.Width;
+                CurrentImageSize.Height = Image.Height;
+                CurrentImageSize.Width = Image.Width;
                 // A size of -1 means "use the bitmap's own size". Only Width is tested, so once
                 // Width is set, Height is taken as stored, even if it is still -1.
                 if (ImageSize.Width != -1)
                 {
-                    ImageSise.Height = ImageSize.Height;
-                    ImageSise.Width = ImageSize.Width;
+                    CurrentImageSize.Height = ImageSize.Height;
+                    CurrentImageSize.Width = ImageSize.Width;
                 }
             }
             // The Over and Click blocks run after the base block and overwrite its result. The
@@ -744,24 +744,24 @@ namespace MiscCtrl
             // stays.
             if (MouseState == CtrlMouseState.Over && OverImage != null)
             {
-                ImageSise.Height = OverImage.Height;
-                ImageSise.Width = OverImage.Width;
+                CurrentImageSize.Height = OverImage.Height;
+                CurrentImageSize.Width = OverImage.Width;
                 if (OverImageSize.Width != -1)
                 {
-                    ImageSise.Height = OverImageSize.Height;
-                    ImageSise.Width = OverImageSize.Width;
+                    CurrentImageSize.Height = OverImageSize.Height;
+                    CurrentImageSize.Width = OverImageSize.Width;
                 }
             }
             // The control is never Over and Click at the same time, so at most one of these two
             // overrides applies.
             if (MouseState == CtrlMouseState.Click && ClickImage != null)
             {
-                ImageSise.Height = ClickImage.Height;
-                ImageSise.Width = ClickImage.Width;
+                CurrentImageSize.Height = ClickImage.Height;
+                CurrentImageSize.Width = ClickImage.Width;
                 if (ClickImageSize.Width != -1)
                 {
-                    ImageSise.Height = ClickImageSize.Height;
-                    ImageSise.Width = ClickImageSize.Width;
+                    CurrentImageSize.Height = ClickImageSize.Height;
+                    CurrentImageSize.Width = ClickImageSize.Width;
                 }
             }
  
@@ -775,7 +775,7 @@ namespace MiscCtrl
                 TextFont = OverTextFont;
             else if (this.Enabled && MouseState == CtrlMouseState.Click && ClickTextFont != null)
                 TextFont = ClickTextFont;
-            SizeF TextsizeF = e.Graphics.MeasureString(Text, TextFont);
+            SizeF TextSizeF = e.Graphics.MeasureString(Text, TextFont);
 
             /*
              *  Calcul de la taille totale du contenu
@@ -785,24 +785,24 @@ namespace MiscCtrl
             // by side or overlaid depending on TextImageRelation.
             if (TextImageRelation == TextImageRelation.TextAboveImage || TextImageRelation == TextImageRelation.ImageAboveText)
             {
-                BlockSizeF.Height = ImageSise.Height + Image2TextSpacing + TextsizeF.Height;
-                if (ImageSise.Width > TextsizeF.Width) BlockSizeF.Width = ImageSise.Width;
-                else BlockSizeF.Width = TextsizeF.Width;
+                BlockSizeF.Height = CurrentImageSize.Height + Image2TextSpacing + TextSizeF.Height;
+                if (CurrentImageSize.Width > TextSizeF.Width) BlockSizeF.Width = CurrentImageSize.Width;
+                else BlockSizeF.Width = TextSizeF.Width;
             }
             else if (TextImageRelation == TextImageRelation.TextBeforeImage || TextImageRelation == TextImageRelation.ImageBeforeText)
             {
                 // The side-by-side width is image + spacing + text + 1. Example: a 16 px image,
                 // spacing 4 and text measured at 30.2 give 51.2.
-                BlockSizeF.Width = ImageSise.Width + Image2TextSpacing + TextsizeF.Width + 1;
-                if (ImageSise.Height > TextsizeF.Height) BlockSizeF.Height = ImageSise.Height;
-                else BlockSizeF.Height = TextsizeF.Height;
+                BlockSizeF.Width = CurrentImageSize.Width + Image2TextSpacing + TextSizeF.Width + 1;
+                if (CurrentImageSize.Height > TextSizeF.Height) BlockSizeF.Height = CurrentImageSize.Height;
+                else BlockSizeF.Height = TextSizeF.Height;
             }
             else if (TextImageRelation == TextImageRelation.Overlay)
             {
-                if (ImageSise.Width > TextsizeF.Width) BlockSizeF.Width = ImageSise.Width;
-                else BlockSizeF.Width = TextsizeF.Width;
-                if (ImageSise.Height > TextsizeF.Height) BlockSizeF.Height = ImageSise.Height;
-                else BlockSizeF.Height = TextsizeF.Height;
+                if (CurrentImageSize.Width > TextSizeF.Width) BlockSizeF.Width = CurrentImageSize.Width;
+                else BlockSizeF.Width = TextSizeF.Width;
+                if (CurrentImageSize.Height > TextSizeF.Height) BlockSizeF.Height = CurrentImageSize.Height;
+                else BlockSizeF.Height = TextSizeF.Height;
             }
 
             /*
@@ -857,25 +857,25 @@ namespace MiscCtrl
                 {
                     case TextImageRelation.ImageBeforeText :
                         ImageAbsPoint.X = BlockAbsPos.X;
-                        TextAbsPoint.X = BlockAbsPos.X + ImageSise.Width + Image2TextSpacing;
+                        TextAbsPoint.X = BlockAbsPos.X + CurrentImageSize.Width + Image2TextSpacing;
                         break;
                     case TextImageRelation.TextBeforeImage :
                         TextAbsPoint.X = BlockAbsPos.X;
-                        ImageAbsPoint.X = TextAbsPoint.X + TextsizeF.Width + Image2TextSpacing;
+                        ImageAbsPoint.X = TextAbsPoint.X + TextSizeF.Width + Image2TextSpacing;
                         break;
                 }
 
                 // In side-by-side layouts, the image and the text are each centred vertically
                 // inside the block height.
-                ImageAbsPoint.Y = BlockAbsPos.Y + (int)((BlockSizeF.Height - ImageSise.Height) /2);
-                TextAbsPoint.Y = BlockAbsPos.Y + (int)((BlockSizeF.Height - TextsizeF.Height) /2);
+                ImageAbsPoint.Y = BlockAbsPos.Y + (int)((BlockSizeF.Height - CurrentImageSize.Height) /2);
+                TextAbsPoint.Y = BlockAbsPos.Y + (int)((BlockSizeF.Height - TextSizeF.Height) /2);
                 
                 TextRectangle.X = (int)TextAbsPoint.X;
                 TextRectangle.Y = (int)TextAbsPoint.Y;
                 // The text rectangle gets whatever block width is left after the image and
                 // spacing, for either order. Example: 51 - (16 + 4) = 31.
-                TextRectangle.Width = (int)BlockSizeF.Width - (ImageSise.Width + Image2TextSpacing);
-                TextRectangle.Height = (int)TextsizeF.Height;
+                TextRectangle.Width = (int)BlockSizeF.Width - (CurrentImageSize.Width + Image2TextSpacing);
+                TextRectangle.Height = (int)TextSizeF.Height;
             }
             /* Vertical */
             if (TextImageRelation == TextImageRelation.TextAboveImage || TextImageRelation == TextImageRelation.ImageAboveText)
@@ -884,15 +884,15 @@ namespace MiscCtrl
                 {
                     case TextImageRelation.ImageAboveText:
                         ImageAbsPoint.Y = BlockAbsPos.Y;
-                        TextAbsPoint.Y = BlockAbsPos.Y + ImageSise.Height + Image2TextSpacing;
+                        TextAbsPoint.Y = BlockAbsPos.Y + CurrentImageSize.Height + Image2TextSpacing;
                         break;
                     case TextImageRelation.TextAboveImage:
                         TextAbsPoint.Y = BlockAbsPos.Y;
-                        ImageAbsPoint.Y = TextAbsPoint.Y + TextsizeF.Height + Image2TextSpacing;
+                        ImageAbsPoint.Y = TextAbsPoint.Y + TextSizeF.Height + Image2TextSpacing;
                         break;
                 }
 
-                ImageAbsPoint.X = BlockAbsPos.X + (int)((BlockSizeF.Width - ImageSise.Width) /2);
+                ImageAbsPoint.X = BlockAbsPos.X + (int)((BlockSizeF.Width - CurrentImageSize.Width) /2);
                 // In stacked layouts, the text rectangle spans the whole control width. Horizontal
                 // centring comes from the TopCenter alignment forced further down, not from the
                 // block position.
@@ -900,7 +900,7 @@ namespace MiscCtrl
                 TextRectangle.X = 0;
                 TextRectangle.Y = (int)TextAbsPoint.Y;
                 TextRectangle.Width = this.Width - 1;
-                TextRectangle.Height = (int)TextsizeF.Height;
+                TextRectangle.Height = (int)TextSizeF.Height;
             }
 
             /* Overlay */
@@ -909,10 +909,10 @@ namespace MiscCtrl
                 // In overlay, the image and the text are both centred on the block. The text
                 // rectangle is the whole control, so the text alignment decides where the text
                 // lands.
-                ImageAbsPoint.X = BlockAbsPos.X + (int)((BlockSizeF.Width - ImageSise.Width) /2);
-                TextAbsPoint.X = BlockAbsPos.X + (int)((BlockSizeF.Width - TextsizeF.Width) /2);
-                ImageAbsPoint.Y = BlockAbsPos.Y + (int)((BlockSizeF.Height - ImageSise.Height) /2);
-                TextAbsPoint.Y = BlockAbsPos.Y + (int)((BlockSizeF.Height - TextsizeF.Height) /2);
+                ImageAbsPoint.X = BlockAbsPos.X + (int)((BlockSizeF.Width - CurrentImageSize.Width) /2);
+                TextAbsPoint.X = BlockAbsPos.X + (int)((BlockSizeF.Width - TextSizeF.Width) /2);
+                ImageAbsPoint.Y = BlockAbsPos.Y + (int)((BlockSizeF.Height - CurrentImageSize.Height) /2);
+                TextAbsPoint.Y = BlockAbsPos.Y + (int)((BlockSizeF.Height - TextSizeF.Height) /2);
 
                 TextRectangle.X = 0;
                 TextRectangle.Y = 0;
@@ -975,7 +975,7 @@ namespace MiscCtrl
                  {
                      // The bitmap is scaled into the size chosen above, using the interpolation
                      // mode set on the Graphics.
-                     e.Graphics.DrawImage(DrawingImage, new Rectangle((int)ImageAbsPoint.X, (int)ImageAbsPoint.Y, ImageSise.Width, ImageSise.Height));
+                     e.Graphics.DrawImage(DrawingImage, new Rectangle((int)ImageAbsPoint.X, (int)ImageAbsPoint.Y, CurrentImageSize.Width, CurrentImageSize.Height));
                  }
                  #endregion
                  // Les images faites pour ce dessin sont libérées une fois dessinées.

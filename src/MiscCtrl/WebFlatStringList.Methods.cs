@@ -69,12 +69,12 @@ namespace MiscCtrl
                 int i = 0;
                 int fullheight = GetFullHeight();
 
-                bool asscroll = false;
+                bool hasScrollBar = false;
 
                 // The scroll bar is shown only when all rows together are taller than the control.
-                // The same test is used by AsScrolling.
+                // The same test is used by HasScrollBar.
                 if (fullheight > this.Height)
-                    asscroll = true;
+                    hasScrollBar = true;
 
                 // The guard clamps only the lower bound. A FirstIndexVisible past the end makes
                 // the loop draw nothing.
@@ -86,12 +86,12 @@ namespace MiscCtrl
                 {
                     int iLevel = Items[iItems].Level;
                     //zone de dessin du fond de l'item i
-                    Rectangle RctItem = new Rectangle(0, i, this.Width - 1 - (asscroll ? ScrollBarWidth : 0), ItemsHeight);
+                    Rectangle RctItem = new Rectangle(0, i, this.Width - 1 - (hasScrollBar ? ScrollBarWidth : 0), ItemsHeight);
                     //Name Indent Level
                     int iIndent = GetIndentLevel(iLevel);
                     // The content rectangle starts after the cumulative indent for this level,
                     // while the background rectangle RctItem stays full width.
-                    Rectangle RctItemContent = new Rectangle(iIndent, i, this.Width - 1 - (asscroll ? ScrollBarWidth : 0) - iIndent, ItemsHeight);
+                    Rectangle RctItemContent = new Rectangle(iIndent, i, this.Width - 1 - (hasScrollBar ? ScrollBarWidth : 0) - iIndent, ItemsHeight);
                     //Fond de l'item
 
                     Color cBackColor = ItemDefaultStyle.BackColor;
@@ -187,7 +187,7 @@ namespace MiscCtrl
                 }
 
                 //la barre de défilement
-                if (asscroll)
+                if (hasScrollBar)
                 {
                     e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.None;
                     using (SolidBrush oBrush = new SolidBrush(ScrollBarColor)) GfxLib.Draw.Rectangle(e.Graphics, ScrollBarBound, oBrush, ScrollBarColor, 0);
@@ -271,7 +271,7 @@ namespace MiscCtrl
                     this.SelectedIndex = this.MouseIndex;
                 else
                 {
-                    if (AsScrolling() && GfxLib.Misc.PointIsInRectangle(new Point(e.X, e.Y), ScrollBarBound))
+                    if (HasScrollBar() && GfxLib.Misc.PointIsInRectangle(new Point(e.X, e.Y), ScrollBarBound))
                         this.FirstIndexVisible = this.ScrollMouseIndex;
                 }
             }
@@ -306,7 +306,7 @@ namespace MiscCtrl
 
             ScrollMouseIndex = -1;
 
-            if (iIndex == -1 && AsScrolling())
+            if (iIndex == -1 && HasScrollBar())
             {
                 if (GfxLib.Misc.PointIsInRectangle(new Point(e.X, e.Y), ScrollBarBound))
                 {
@@ -492,7 +492,7 @@ namespace MiscCtrl
 
         public void SelectFromPosition(MouseButtons _MouseButton, Point _MouseLocation)
         {
-            int iIndex = CheckIndex(IndexFromPixel(new Point(_MouseLocation.X, _MouseLocation.Y)));
+            int iIndex = CheckIndex(IndexFromPixel(_MouseLocation));
 
             if (iIndex != this.MouseIndex)
             {
@@ -504,7 +504,7 @@ namespace MiscCtrl
             {
                 if (this.MouseIndex != -1 && this.MouseIndex != this.SelectedIndex)
                     this.SelectedIndex = this.MouseIndex;
-                else if (AsScrolling() && GfxLib.Misc.PointIsInRectangle(_MouseLocation, ScrollBarBound))
+                else if (HasScrollBar() && GfxLib.Misc.PointIsInRectangle(_MouseLocation, ScrollBarBound))
                     this.FirstIndexVisible = this.ScrollMouseIndex;
             }
         }
@@ -550,11 +550,11 @@ namespace MiscCtrl
         }
 
         /// <summary>
-        /// Return if the control is Scrolling
+        /// Return if the scroll bar is shown
         /// </summary>
         /// <returns></returns>
         /// <remarks></remarks>
-        private bool AsScrolling()
+        private bool HasScrollBar()
         {
             bool bReturn = false;
 
@@ -576,11 +576,10 @@ namespace MiscCtrl
 
             // The hard-coded 5 matches the default ScrollBarWidth only; a wider bar leaves part of
             // itself inside this hit area.
-            if (GfxLib.Misc.PointIsInRectangle(_Point, new Rectangle(0, 0, this.Width - (AsScrolling() ? 5 : 0), this.Height)))
+            if (GfxLib.Misc.PointIsInRectangle(_Point, new Rectangle(0, 0, this.Width - (HasScrollBar() ? 5 : 0), this.Height)))
             {
                 if (Items.Count > 0)
                 {
-                    int fullheight = GetFullHeight();
                     // Integer division gives the row under the point, offset by the scroll top.
                     // For example, Y=45 with 20 px rows and top 10 gives index 12.
                     iReturn = _Point.Y / ItemsHeight + FirstIndexVisible;
@@ -605,7 +604,6 @@ namespace MiscCtrl
 
             if (CheckIndex(_Index) != -1)
             {
-                int fullheight = GetFullHeight();
                 // Y is relative to the top visible row, so an item scrolled above the view gives a
                 // negative value.
                 iY = ItemsHeight * _Index - ItemsHeight * FirstIndexVisible;
@@ -764,7 +762,7 @@ namespace MiscCtrl
                             SelectedIndex = this.MoveToLastSelectableIndex();
                     }
 
-                    if (AsScrolling())
+                    if (HasScrollBar())
                     {
                         if (SelectedIndex < this.FirstIndexVisible)
                             this.FirstIndexVisible = SelectedIndex;
@@ -858,7 +856,7 @@ namespace MiscCtrl
             else
                 SelectedIndex = -1;
 
-            if (this.AsScrolling())
+            if (this.HasScrollBar())
             {
                 // Shows the last full page. For example, 40 items with 10 visible sets the top to
                 // 30.
@@ -901,7 +899,7 @@ namespace MiscCtrl
 
             int iReturn = 0;
 
-            if (!AsScrolling())
+            if (!HasScrollBar())
                 iReturn = Items.Count;
             else
                 iReturn = this.Height / this.ItemsHeight;
@@ -916,9 +914,7 @@ namespace MiscCtrl
         /// <remarks></remarks>
         private int GetFirstTotalyVisibleItemIndex()
         {
-            int iReturn = IndexFromPixel(new Point(0, 0));
-
-            return iReturn;
+            return IndexFromPixel(new Point(0, 0));
 
         }
 
@@ -929,9 +925,7 @@ namespace MiscCtrl
         /// <remarks></remarks>
         private int GetLastTotalyVisibleItemIndex()
         {
-            int iReturn = IndexFromPixel(new Point(this.Width - 1, this.Height - 1));
-
-            return iReturn;
+            return IndexFromPixel(new Point(this.Width - 1, this.Height - 1));
         }
 
         /// <summary>

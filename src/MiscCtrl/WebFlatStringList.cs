@@ -1024,7 +1024,7 @@ namespace MiscCtrl
         {
             get
             {
-                return (SelectedIndex == 0 ? true : false);
+                return SelectedIndex == 0;
             }
         }
 
@@ -1035,7 +1035,7 @@ namespace MiscCtrl
             // With an empty list, Count-1 is -1, so this is true whenever SelectedIndex is -1.
             get
             {
-                return (SelectedIndex == Items.Count - 1 ? true : false);
+                return SelectedIndex == Items.Count - 1;
             }
         }
 
