@@ -491,7 +491,7 @@ namespace CommonLib
             /// </summary>
             public static string FromInt(int _Value)
             {
-                string result = _Value.ToString() ?? "";
+                string result = _Value.ToString();
                 if (_Value == 1) result += "er";
                 else result += "ème";
                 return result + " trimestre";
@@ -554,7 +554,7 @@ namespace CommonLib
             /// </summary>
             public Time(int aMinutes)
             {
-                Hour = Convert.ToInt32(aMinutes / 60);
+                Hour = aMinutes / 60;
                 Minute = aMinutes - (Hour * 60);
                 Second = 0;
             }
@@ -598,7 +598,7 @@ namespace CommonLib
                 }
                 set
                 {
-                    Hour = Convert.ToInt32(value / 60);
+                    Hour = value / 60;
                     Minute = value - (Hour * 60);
                     Second = 0;
                 }
@@ -623,13 +623,12 @@ namespace CommonLib
             }
 
             /// <summary>
-            /// Seconds are left unchanged. The division is already an integer, so Truncate has no
-            /// effect. E.g. 01:50 plus 25 gives 02:15.
+            /// Seconds are left unchanged. E.g. 01:50 plus 25 gives 02:15.
             /// </summary>
             public void AddMinutes(int aMinutes)
             {
                 int TotalMins = TotalMinutes() + aMinutes;
-                Hour = Convert.ToInt32(Math.Truncate(Convert.ToDouble(TotalMins / 60)));
+                Hour = TotalMins / 60;
                 Minute = TotalMins - (Hour * 60);
             }
 
@@ -649,7 +648,7 @@ namespace CommonLib
 
             public void SetMinutes(int aMinutes)
             {
-                Hour = Convert.ToInt32(Math.Truncate(Convert.ToDouble(aMinutes / 60)));
+                Hour = aMinutes / 60;
                 Minute = aMinutes - (Hour * 60);
                 Second = 0;
             }

@@ -46,7 +46,7 @@ namespace CommonLib
         // Ouvre le manuel du programme
         public static void Manual()
         {
-            string AStr = AppLib.Path.Software() + "manual.pdf"; ;
+            string AStr = AppLib.Path.Software() + "manual.pdf";
             if (File.Exists(AStr))
                 ExeProc(AStr);
             else

@@ -149,16 +149,16 @@ namespace CommonLib
             /// </summary>
             public static string Identity(string _Code, string _CompanyName, string _Civility, string _Name, string _ForeName)
             {
-                string whereClause = string.Empty;
+                string _Identity = string.Empty;
                 if (_Code != string.Empty)
                 {
-                    whereClause += _Code;
-                    if (whereClause != string.Empty) whereClause += " - ";
+                    _Identity += _Code;
+                    if (_Identity != string.Empty) _Identity += " - ";
                 }
-                whereClause += _CompanyName;
+                _Identity += _CompanyName;
                 if (_Name + _ForeName != string.Empty)
                 {
-                    if (_CompanyName != string.Empty) whereClause += " (";
+                    if (_CompanyName != string.Empty) _Identity += " (";
 
                     string _NameForeName = _Name + " " + _ForeName;
 
@@ -166,18 +166,18 @@ namespace CommonLib
                     {
                         // The "(" test looks at the whole text built so far, so a "(" inside the
                         // code or company also puts the civility first.
-                        if (whereClause.IndexOf("(") > -1)
+                        if (_Identity.IndexOf("(") > -1)
                             _NameForeName = _Civility + " " + _NameForeName;
                         else
                             _NameForeName = _NameForeName + " (" + _Civility + ")";
                     }
-                    whereClause += _NameForeName;
+                    _Identity += _NameForeName;
 
-                    if (_CompanyName != string.Empty) whereClause += ")";
+                    if (_CompanyName != string.Empty) _Identity += ")";
                 }
                 // The trim drops the trailing space when only a code is given, for example "C01
                 // -".
-                return whereClause.Trim();
+                return _Identity.Trim();
             }
         }
 
@@ -292,18 +292,18 @@ namespace CommonLib
         // Function FindString with a String from a list
         public static int FindStringList(string aStr, string[] aStrList)
         {
-            int _Str = -1;
+            int _Index = -1;
             foreach (string _Value in aStrList)
             {
                 // The list order decides the match, not the position in aStr. Example: "abc" with
                 // {"c", "a"} gives 2.
                 if (aStr.IndexOf(_Value) > -1)
                 {
-                    _Str = aStr.IndexOf(_Value);
+                    _Index = aStr.IndexOf(_Value);
                     break;
                 }
             }
-            return _Str;
+            return _Index;
         }
 
         // Check for Letter only
@@ -326,11 +326,11 @@ namespace CommonLib
         public static string DeleteNumber(string AStr)
         {
             // Only the ASCII digits 0 to 9 are removed.
-            string AccentValue = "0123456789";
-            char[] ReplaceValue = AccentValue.ToCharArray();
-            for (int i = 0; i < AccentValue.Length; i++)
+            string Digits = "0123456789";
+            char[] DigitArray = Digits.ToCharArray();
+            for (int i = 0; i < Digits.Length; i++)
             {
-                AStr = AStr.Replace(ReplaceValue[i].ToString(), "");
+                AStr = AStr.Replace(DigitArray[i].ToString(), "");
             }
             return AStr;
         }
@@ -384,11 +384,11 @@ namespace CommonLib
         public static string SpecCharReplaceByUnderScore(string AStr)
         {
             // The single quote is also replaced. Example: "Tel: 01/02" gives "Tel_ 01_02".
-            string AccentValue = "/\\:*?'<>|";
-            char[] ReplaceValue = AccentValue.ToCharArray();
-            for (int i = 0; i < AccentValue.Length; i++)
+            string SpecialChars = "/\\:*?'<>|";
+            char[] SpecialCharArray = SpecialChars.ToCharArray();
+            for (int i = 0; i < SpecialChars.Length; i++)
             {
-                AStr = AStr.Replace(ReplaceValue[i].ToString(), "_");
+                AStr = AStr.Replace(SpecialCharArray[i].ToString(), "_");
             }
             return AStr;
         }
@@ -397,11 +397,11 @@ namespace CommonLib
 
         public static string ReplaceAmpersand(string AStr)
         {
-            string AccentValue = "&";
-            char[] ReplaceValue = AccentValue.ToCharArray();
-            for (int i = 0; i < AccentValue.Length; i++)
+            string Ampersand = "&";
+            char[] AmpersandArray = Ampersand.ToCharArray();
+            for (int i = 0; i < Ampersand.Length; i++)
             {
-                AStr = AStr.Replace(ReplaceValue[i].ToString(), "et");
+                AStr = AStr.Replace(AmpersandArray[i].ToString(), "et");
             }
             return AStr;
         }

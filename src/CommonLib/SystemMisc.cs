@@ -8,39 +8,39 @@ namespace CommonLib
     {
         public static string GetOsVersionStr(string aStr)
         {
-            string toto = "";
+            string tResult = "";
             // Matches are by substring of the user-agent or OS string passed in. Both NT 5.1 and
             // NT 5.2 map to Windows XP, and an unrecognised or missing version returns an empty
             // string rather than null.
             if (aStr.IndexOf("NT 5.1") > -1 || aStr.IndexOf("NT 5.2") > -1)
-                toto = "Windows XP";
+                tResult = "Windows XP";
             else
                 if (aStr.IndexOf("NT 6.0") > -1)
-                    toto = "Windows Vista";
+                    tResult = "Windows Vista";
             else
                 if (aStr.IndexOf("NT 6.1") > -1)
-                    toto = "Windows 7";
+                    tResult = "Windows 7";
             else
                 if (aStr.IndexOf("NT 6.2") > -1)
-                     toto = "Windows 8";
-            return toto;
+                     tResult = "Windows 8";
+            return tResult;
         }
 
         // Compare la hauteur de la zone de travail de l'écran principal
         public static bool IsNetBookDisplayFormat()
         {
-            bool toto = false;
+            bool tResult = false;
             // Uses the working area, which excludes the taskbar, so a 768-pixel-high screen with a
             // taskbar falls below the 770 threshold just as well.
             if (Screen.PrimaryScreen.WorkingArea.Height <= 770)
-                toto = true;
-            return toto;
+                tResult = true;
+            return tResult;
         }
 
         // retourne vrai si la version de .net frameWork install sur le poste est supérieure ou égale à aVersion
         public static bool IsGoodDotNetFrameWorkVersion(int aVersion)
         {
-            bool toto = false;
+            bool tResult = false;
             string tVersion = System.Environment.Version.ToString();
             if (tVersion.Length >= 3)
             {
@@ -51,10 +51,10 @@ namespace CommonLib
                 if (Strings.IsNumeric(tVersion))
                 {
                     if (System.Convert.ToInt32(tVersion) >= aVersion)
-                        toto = true;
+                        tResult = true;
                 }
             }
-            return toto;
+            return tResult;
         }
 
         // Classe pour la session utilisateur 
@@ -62,26 +62,22 @@ namespace CommonLib
         {
             public static bool IsAdministrator()
             {
-                bool tOk = false;
                 // Checks the role on the current token, so under UAC a non-elevated process of an
                 // admin account can report false.
                 WindowsPrincipal tWindowsPrincipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-                tOk = tWindowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator);
-                return tOk;
+                return tWindowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator);
             }
 
             // retourne le nom de login de la session utilisateur
             public static string UserName()
             {
-                string tStr = System.Environment.UserName;
-                return tStr;
+                return System.Environment.UserName;
             }
 
             // retourne le nom de la machine (LE POSTE) de l'utilisateur 
             public static string MachineName()
             {
-                string tStr = System.Environment.MachineName;
-                return tStr;
+                return System.Environment.MachineName;
             }
         }
     }

@@ -11,8 +11,8 @@ namespace CommonLib
 		/*******************************************************************************/
 
         /************************************************************************/
-        /* la fonction _ProcessNameIsRunning()                                  */
-        /* ===================================                                  */
+        /* la fonction ProcessNameIsRunning()                                   */
+        /* ==================================                                   */
         /* la fonction permet de savoir si une application est en cours         */
         /* d'utilisation					                    */
         /*                                                                      */
