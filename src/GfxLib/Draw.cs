@@ -24,9 +24,6 @@ namespace GfxLib
             // The border is drawn before the fill, so the fill sits on top of the border's inner
             // half. Any width of zero or less draws no border.
             if (aBorderWidth > 0) g.DrawRectangle(new Pen(aBorderColor, aBorderWidth), aRect);
-            // sRect keeps the rectangle as passed in, before the fill area below is moved inside
-            // the border.
-            Rectangle sRect = aRect;
             // With anti-aliasing off, GDI+ fills cover one pixel less on the right and bottom than
             // the outline draws. The fill therefore grows by one to match the outline when there
             // is no border, or moves one pixel inside the border line when there is one. For
@@ -180,8 +177,7 @@ namespace GfxLib
                 // main text is still drawn.
                 System.Windows.Forms.MessageBox.Show(sShadowRect.ToString());
             }
-            Rectangle sTextRect = new Rectangle(ARect.Left, ARect.Top, ARect.Width, ARect.Height);
-            g.DrawString(AText, GfxLib.Text.AdjustToNormalFontSize(g, AFont), new SolidBrush(ATextColor), sTextRect, sStrFormat);
+            g.DrawString(AText, GfxLib.Text.AdjustToNormalFontSize(g, AFont), new SolidBrush(ATextColor), ARect, sStrFormat);
         }
         /// <summary>
         /// Like TextWithShadow, but ContentAlignment sets both horizontal and vertical placement
@@ -190,7 +186,7 @@ namespace GfxLib
         /// </summary>
         public static void TextRectWithShadow(Graphics g, string AText, Font AFont, Color ATextColor, Color AShadowColor, int ShadowDepth, Rectangle ARect, ContentAlignment AContentAlignment, TextRenderingHint ATextRendering, StringTrimming ATextTrimming)
         {
-            Font sFont = new Font(AFont.Name, (float)(AFont.Size * (96 / g.DpiX)), AFont.Style);
+            Font sFont = new Font(AFont.Name, AFont.Size * (96 / g.DpiX), AFont.Style);
             StringFormat sStrFormat = new StringFormat();
             // ContentAlignment packs both axes into one value, so it is split into two switches:
             // the first sets Alignment and the second sets LineAlignment.
@@ -258,8 +254,7 @@ namespace GfxLib
                 {
                 }
             }
-            sRect = new Rectangle(ARect.Left, ARect.Top, ARect.Width, ARect.Height);
-            g.DrawString(AText, sFont, new SolidBrush(ATextColor), sRect, sStrFormat);
+            g.DrawString(AText, sFont, new SolidBrush(ATextColor), ARect, sStrFormat);
             sFont.Dispose();
         }
         /// <summary>
@@ -335,8 +330,7 @@ namespace GfxLib
                     System.Windows.Forms.MessageBox.Show(sMinLocation.ToString());
                 }
             }
-            sMinLocation = new Point(aPoint.X, aPoint.Y);
-            g.DrawString(AText, GfxLib.Text.AdjustToNormalFontSize(g, AFont), new SolidBrush(ATextColor), sMinLocation, sStrFormat);
+            g.DrawString(AText, GfxLib.Text.AdjustToNormalFontSize(g, AFont), new SolidBrush(ATextColor), aPoint, sStrFormat);
         }
         /// <summary>
         /// Draws text inside ARect with horizontal alignment only and no shadow. The font size is
@@ -366,9 +360,7 @@ namespace GfxLib
             }
             sStrFormat.Trimming = ATextTrimming;
             g.TextRenderingHint = ATextRendering;
-            Rectangle sRect;
-            sRect = new Rectangle(ARect.Left, ARect.Top, ARect.Width, ARect.Height);
-            g.DrawString(AText, GfxLib.Text.AdjustToNormalFontSize(g, AFont), new SolidBrush(ATextColor), sRect, sStrFormat);
+            g.DrawString(AText, GfxLib.Text.AdjustToNormalFontSize(g, AFont), new SolidBrush(ATextColor), ARect, sStrFormat);
         }
         /// <summary>
         /// Draws text as a filled glyph path, rotated AAngle degrees about APoint. The shadow is

@@ -5,12 +5,12 @@ namespace GfxLib
 {
     public class Text
     {
-        public static Font AdjustToNormalFontSize(Graphics e, Font aFont)
+        public static Font AdjustToNormalFontSize(Graphics g, Font aFont)
         {
             // Scales a font size from the current DPI to 96 DPI. For example, 12 pt at 120 DPI
             // becomes 12 × 96 / 120 = 9.6. The DpiX is a float, so 96 / DpiX does not truncate.
             // The caller owns the returned Font.
-            return new Font(aFont.Name, (float)(aFont.Size * (96 / e.DpiX)), aFont.Style);
+            return new Font(aFont.Name, aFont.Size * (96 / g.DpiX), aFont.Style);
         }
         public class Rotation
         {
@@ -19,7 +19,7 @@ namespace GfxLib
             /// shadow ShadowDepth pixels right and down. Unlike the Draw helpers, this passes
             /// SizeInPoints as the em size, so the same Font gives a different path size here.
             /// </summary>
-            public static void Draw(Graphics e, string AText, int AAngle, Font AFont, Color ATextColor, Color AShadowColor, int ShadowDepth, Point APoint, ContentAlignment AContentAlignment)
+            public static void Draw(Graphics g, string AText, int AAngle, Font AFont, Color ATextColor, Color AShadowColor, int ShadowDepth, Point APoint, ContentAlignment AContentAlignment)
             {
                 StringFormat sStrFormat = new StringFormat();
                 switch (AContentAlignment)
@@ -90,7 +90,7 @@ namespace GfxLib
                         sFontPath.Transform(sMatrix);
                         sMatrix.Dispose();
                     }
-                    using (SolidBrush sBrush = new SolidBrush(AShadowColor)) e.FillPath(sBrush, sFontPath);
+                    using (SolidBrush sBrush = new SolidBrush(AShadowColor)) g.FillPath(sBrush, sFontPath);
                     sFontPath.Dispose();
                 }
                 sMinLocation = APoint;
@@ -103,7 +103,7 @@ namespace GfxLib
                     sFontPath.Transform(sMatrix);
                     sMatrix.Dispose();
                 }
-                using (SolidBrush sBrush = new SolidBrush(ATextColor)) e.FillPath(sBrush, sFontPath);
+                using (SolidBrush sBrush = new SolidBrush(ATextColor)) g.FillPath(sBrush, sFontPath);
                 sFontPath.Dispose();
                 sStrFormat.Dispose();
             }
@@ -113,7 +113,7 @@ namespace GfxLib
             /// the same SizeInPoints and default StringFormat as Rotation.Draw, so the size matches
             /// a top-left-aligned draw.
             /// </summary>
-            public static Size GetSize(Graphics e, string AText, int AAngle, Font AFont)
+            public static Size GetSize(Graphics g, string AText, int AAngle, Font AFont)
             {
                 StringFormat sStrFormat = new StringFormat();
                 Point sMinLocation;
