@@ -27,7 +27,7 @@ namespace GlassCtrl
 			int AAlpha, bool ATextBlink, BlinkState ATextBlinkState, bool AImageBlink, BlinkState AImageBlinkState)	
 		{			
 			Bitmap bitmap = new Bitmap((int)ASize.Width, (int)ASize.Height);
-			Graphics graphics = Graphics.FromImage((Image)bitmap);
+			Graphics graphics = Graphics.FromImage(bitmap);
 			// Define Miscellaneous variables
 			LinearGradientMode LGMode = LinearGradientMode.Vertical;
 			graphics.CompositingQuality = ACompositingQuality;
@@ -162,9 +162,7 @@ namespace GlassCtrl
 				{
 					if(a1 < 0) a1 = 0;
 					if(a2 < 0) a2 = 0;
-					// Only a1, a2 and a4 are clamped at zero here, unlike the body block, which
-					// clamps all four.
-					if(a2 < 0) a2 = 0;
+					if(a3 < 0) a3 = 0;
 					if(a4 < 0) a4 = 0;
 					if(a1 > ABorderOuterColor1.A) a1 = ABorderOuterColor1.A;
 					if(a2 > ABorderOuterColor2.A) a2 = ABorderOuterColor2.A;
@@ -175,7 +173,6 @@ namespace GlassCtrl
 					LBorderInnerColor1 = Color.FromArgb(a3, ABorderInnerColor1);
 					LBorderInnerColor2 = Color.FromArgb(a4, ABorderInnerColor2);
 				}
-				int DelaBorderWidth = ABorderInnerWidth;
 				LGMode = LinearGradientMode.Vertical;
 				if(AEnabled == false)
 				{
@@ -210,7 +207,7 @@ namespace GlassCtrl
 							new Pen(new LinearGradientBrush(
 							rect, LBorderOuterColor1, LBorderOuterColor2,
 							LGMode
-							), (float)ABorderOuterWidth),  Pos);  
+							), ABorderOuterWidth),  Pos);  
 					}
 					else
 					{
@@ -227,7 +224,7 @@ namespace GlassCtrl
 					}
 				}
 				// Draw inner rectangle
-				if(DelaBorderWidth > 0)
+				if(ABorderInnerWidth > 0)
 				{
 					// The inner frame sits inside the outer width on all four sides. With a width
 					// of 100 and an outer width of 2, it spans x from 2 to 100, a width of 96.
@@ -237,7 +234,7 @@ namespace GlassCtrl
 						graphics, rect, ACornerAngle,
 						new Pen(new LinearGradientBrush(
 						rect, LBorderInnerColor1, LBorderInnerColor2, 
-						LinearGradientMode.Vertical), (float)DelaBorderWidth), 
+						LinearGradientMode.Vertical), ABorderInnerWidth), 
 						Pos); 
 				}
 			}	
@@ -294,8 +291,7 @@ namespace GlassCtrl
 			{
 				// Middle alignment ignores ABorderMargin and simply centres the content. With a
 				// height of 40 and content of 21, StartPos.Y is 9.
-				StartPos.Y = (int)
-					((int)Convert.ChangeType((ASize.Height - MaxContentSize.Height) / 2f, typeof(int)));
+				StartPos.Y = Convert.ToInt32((ASize.Height - MaxContentSize.Height) / 2f);
 			}
 			else if((AAlignment == TAlignment.BottomLeft) || (AAlignment == 
 				TAlignment.BottomCenter) || (AAlignment == TAlignment.BottomRight)) 
@@ -313,8 +309,7 @@ namespace GlassCtrl
 			else if((AAlignment == TAlignment.TopCenter) || (AAlignment == 
 				TAlignment.MiddleCenter) || (AAlignment == TAlignment.BottomCenter)) 
 			{
-				StartPos.X = (int)
-					((int)Convert.ChangeType((ASize.Width - (int)MaxContentSize.Width) / 2f, typeof(int)));
+				StartPos.X = Convert.ToInt32((ASize.Width - (int)MaxContentSize.Width) / 2f);
 			}
 			else if((AAlignment == TAlignment.TopRight) || (AAlignment == 
 				TAlignment.MiddleRight) || (AAlignment == TAlignment.BottomRight)) 
@@ -462,8 +457,6 @@ namespace GlassCtrl
 			graphics.TextRenderingHint = ATextRendering;
 			TextRect.X = TextRect.X + PX;
 			TextRect.Y = TextRect.Y + PY;
-			TextRect.Width = TextRect.Width;
-			TextRect.Height = TextRect.Height;
 			// Both the caption and the subcaption are hidden together during the Hide phase of a
 			// text blink.
 			if((ATextBlink == false) || 
@@ -480,14 +473,14 @@ namespace GlassCtrl
 				// plus the spacing. Its shadow is drawn first, offset by ASubTextShadowDepth along
 				// both axes, so the main text is painted on top of it.
 				graphics.DrawString(ASubText, Text.AdjustToNormalFontSize(graphics, ASubTextFont), 
-					new SolidBrush(ASubTextShadowColor), (float)(TextPos.X + PX + ASubTextShadowDepth), 
-					(float)((TextPos.Y + graphics.MeasureString(AText, AFont).Height) + 
-					AText2SubTextSpacing + PY + ASubTextShadowDepth), 
+					new SolidBrush(ASubTextShadowColor), TextPos.X + PX + ASubTextShadowDepth, 
+					TextPos.Y + graphics.MeasureString(AText, AFont).Height + 
+					AText2SubTextSpacing + PY + ASubTextShadowDepth, 
 					sf);
 				graphics.DrawString(ASubText, Text.AdjustToNormalFontSize(graphics, ASubTextFont), 
-					new SolidBrush(LSubTextColor), (float)(TextPos.X + PX), 
-					(float)((TextPos.Y + graphics.MeasureString(AText, AFont).Height) + 
-					AText2SubTextSpacing + PY), 
+					new SolidBrush(LSubTextColor), TextPos.X + PX, 
+					TextPos.Y + graphics.MeasureString(AText, AFont).Height + 
+					AText2SubTextSpacing + PY, 
 					sf);
 			}
 			// The bitmap is created here and the caller owns it; its Graphics is released here.
@@ -501,7 +494,7 @@ namespace GlassCtrl
 		/// bitmap version, so any change must be made in both. It also leaves the surface's
 		/// quality, smoothing and text-rendering settings altered.
 		/// </summary>
-		public static void VistaGlass(Graphics e, SizeF ASize, String AText, Font AFont, 
+		public static void VistaGlass(Graphics graphics, SizeF ASize, String AText, Font AFont, 
 			Color ATextShadowColor, int ATextShadowDepth, Image AImage, bool AEnabled, 
 			bool aTopRound, bool aBottomRound, int ACornerAngle, int ABorderOuterWidth, 
 			int ABorderInnerWidth, int AImage2TextSpacing, int ABorderMargin, 
@@ -518,11 +511,11 @@ namespace GlassCtrl
 		{			
 			// Define Miscellaneous variables
 			LinearGradientMode LGMode = LinearGradientMode.Vertical;
-			e.CompositingQuality = ACompositingQuality;
-			e.SmoothingMode = ASmoothingMode;
-			e.InterpolationMode = InterpolationMode.HighQualityBicubic;
+			graphics.CompositingQuality = ACompositingQuality;
+			graphics.SmoothingMode = ASmoothingMode;
+			graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 			// Fill all ctrl's background
-			e.FillRectangle(new SolidBrush(ABackColor), new Rectangle(0, 0, (int)ASize.Width, (int)ASize.Height));
+			graphics.FillRectangle(new SolidBrush(ABackColor), new Rectangle(0, 0, (int)ASize.Width, (int)ASize.Height));
 		  // Render Default body
 			if(((ADefaultRendering == TDefaultRendering.DrawAll) || 
 				((AState == TState.Over) && ((AOverRendering == TOverRendering.DrawAll) || 
@@ -585,13 +578,13 @@ namespace GlassCtrl
 					BottomRect = new Rectangle(Border - 1, 0, (int)ASize.Width - Border + 1, (int)ASize.Height);
 				}
 				GfxLib.Draw.FillRoundRectangle(
-					e, TopRect, ACornerAngle, 
+					graphics, TopRect, ACornerAngle, 
 					new LinearGradientBrush(TopRect, 
 					LFillColorTop1, LFillColorTop2, LGMode),
 					aTopRound == true ? TPosition.Top : 0
 					);
 				GfxLib.Draw.FillRoundRectangle(
-					e, BottomRect, ACornerAngle, 
+					graphics, BottomRect, ACornerAngle, 
 					new LinearGradientBrush(BottomRect, 
 					LFillColorBottom1, LFillColorBottom2, LGMode),
 					aBottomRound == true ? TPosition.Bottom : 0
@@ -629,7 +622,7 @@ namespace GlassCtrl
 				{
 					if(a1 < 0) a1 = 0;
 					if(a2 < 0) a2 = 0;
-					if(a2 < 0) a2 = 0;
+					if(a3 < 0) a3 = 0;
 					if(a4 < 0) a4 = 0;
 					if(a1 > ABorderOuterColor1.A) a1 = ABorderOuterColor1.A;
 					if(a2 > ABorderOuterColor2.A) a2 = ABorderOuterColor2.A;
@@ -640,7 +633,6 @@ namespace GlassCtrl
 					LBorderInnerColor1 = Color.FromArgb(a3, ABorderInnerColor1);
 					LBorderInnerColor2 = Color.FromArgb(a4, ABorderInnerColor2);
 				}
-				int DelaBorderWidth = ABorderInnerWidth;
 				LGMode = LinearGradientMode.Vertical;
 				if(AEnabled == false)
 				{
@@ -664,11 +656,11 @@ namespace GlassCtrl
 					{
 						Rectangle rect = new Rectangle(0, 0, (int)ASize.Width, (int)ASize.Height);
 						GfxLib.Draw.RoundRectangle(
-							e, rect, ACornerAngle,
+							graphics, rect, ACornerAngle,
 							new Pen(new LinearGradientBrush(
 							rect, LBorderOuterColor1, LBorderOuterColor2,
 							LGMode
-							), (float)ABorderOuterWidth),  Pos);  
+							), ABorderOuterWidth),  Pos);  
 					}
 					else
 					{
@@ -676,24 +668,24 @@ namespace GlassCtrl
 						Points[0] = new Point(0, (int)(ASize.Height));
 						Points[1] = new Point(0, 0);
 						Points[2] = new Point((int)(ASize.Width), 0);
-						e.DrawLines(new Pen(LBorderOuterColor1, 1), Points);
+						graphics.DrawLines(new Pen(LBorderOuterColor1, 1), Points);
 						Points[0] = new Point((int)(ASize.Width) - 1, 0);
 						Points[1] = new Point((int)(ASize.Width) - 1, 
 							(int)(ASize.Height) - 1);
 						Points[2] = new Point(0, (int)(ASize.Height) - 1);
-						e.DrawLines(new Pen(LBorderOuterColor2, 1), Points);
+						graphics.DrawLines(new Pen(LBorderOuterColor2, 1), Points);
 					}
 				}
 				// Draw inner rectangle
-				if(DelaBorderWidth > 0)
+				if(ABorderInnerWidth > 0)
 				{
 					Rectangle rect = new Rectangle(ABorderOuterWidth, ABorderOuterWidth, 
 						(int)ASize.Width - ABorderOuterWidth*2, (int)ASize.Height - ABorderOuterWidth*2);
 					GfxLib.Draw.RoundRectangle(
-						e, rect, ACornerAngle,
+						graphics, rect, ACornerAngle,
 						new Pen(new LinearGradientBrush(
 						rect, LBorderInnerColor1, LBorderInnerColor2, 
-						LinearGradientMode.Vertical), (float)DelaBorderWidth), 
+						LinearGradientMode.Vertical), ABorderInnerWidth), 
 						Pos); 
 				}
 			}	
@@ -704,11 +696,11 @@ namespace GlassCtrl
 				ImageSize.Height = AImage.Height;
 				ImageSize.Width = AImage.Width;
 			}
-			SizeF TextSize = e.MeasureString(AText, AFont);
+			SizeF TextSize = graphics.MeasureString(AText, AFont);
 			TextSize.Height = TextSize.Height + 
-				e.MeasureString(ASubText, ASubTextFont).Height + AText2SubTextSpacing;
-			if(e.MeasureString(ASubText, ASubTextFont).Width > TextSize.Width) 
-				TextSize.Width = e.MeasureString(ASubText, ASubTextFont).Width;
+				graphics.MeasureString(ASubText, ASubTextFont).Height + AText2SubTextSpacing;
+			if(graphics.MeasureString(ASubText, ASubTextFont).Width > TextSize.Width) 
+				TextSize.Width = graphics.MeasureString(ASubText, ASubTextFont).Width;
 			// Max window size af content
 			SizeF MaxContentSize = new Size(0, 0);
 			if((ATextImageRelation == TextImageRelation.TextAboveImage) || 
@@ -743,8 +735,7 @@ namespace GlassCtrl
 			else if((AAlignment == TAlignment.MiddleLeft) || (AAlignment == 
 				TAlignment.MiddleCenter) || (AAlignment == TAlignment.MiddleRight)) 
 			{
-				StartPos.Y = (int)
-					((int)Convert.ChangeType((ASize.Height - MaxContentSize.Height) / 2f, typeof(int)));
+				StartPos.Y = Convert.ToInt32((ASize.Height - MaxContentSize.Height) / 2f);
 			}
 			else if((AAlignment == TAlignment.BottomLeft) || (AAlignment == 
 				TAlignment.BottomCenter) || (AAlignment == TAlignment.BottomRight)) 
@@ -760,8 +751,7 @@ namespace GlassCtrl
 			else if((AAlignment == TAlignment.TopCenter) || (AAlignment == 
 				TAlignment.MiddleCenter) || (AAlignment == TAlignment.BottomCenter)) 
 			{
-				StartPos.X = (int)
-					((int)Convert.ChangeType((ASize.Width - (int)MaxContentSize.Width) / 2f, typeof(int)));
+				StartPos.X = Convert.ToInt32((ASize.Width - (int)MaxContentSize.Width) / 2f);
 			}
 			else if((AAlignment == TAlignment.TopRight) || (AAlignment == 
 				TAlignment.MiddleRight) || (AAlignment == TAlignment.BottomRight)) 
@@ -837,7 +827,7 @@ namespace GlassCtrl
 						PGB.CenterColor = Color.FromArgb(a, 
 							Misc.ChangeContrastColor(AGlowColor, 30));	
 						PGB.SurroundColors = new Color[] {Color.FromArgb(0, AGlowColor)};
-						e.FillPath(PGB, GP);
+						graphics.FillPath(PGB, GP);
 					}
 				}
 			}
@@ -853,20 +843,20 @@ namespace GlassCtrl
 			if(AImage != null)
 			{
 				Image img = AImage;
-				e.SmoothingMode = SmoothingMode.None;
+				graphics.SmoothingMode = SmoothingMode.None;
 				if(AEnabled == false) 
 					img = Images.GrayScale(img, -150);
 				else if((AImageBlink == true) && (AImageBlinkState == BlinkState.Hide)) 
 					img = Images.GrayScale(img, -180);
-				e.DrawImage(img, new Rectangle((int)ImagePos.X + PX, (int)ImagePos.Y + PY, 
+				graphics.DrawImage(img, new Rectangle((int)ImagePos.X + PX, (int)ImagePos.Y + PY, 
 					img.Width, img.Height));
-				e.SmoothingMode = ASmoothingMode;
+				graphics.SmoothingMode = ASmoothingMode;
 			}
 				
 			// Draw text
-			e.CompositingQuality = ACompositingQuality;
-			e.SmoothingMode = ASmoothingMode;
-			e.InterpolationMode = InterpolationMode.HighQualityBicubic;
+			graphics.CompositingQuality = ACompositingQuality;
+			graphics.SmoothingMode = ASmoothingMode;
+			graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 			Color TheForeColor = AForeColor;
 			Color LSubTextColor = ASubTextColor;
 			if(AEnabled == false) 
@@ -885,30 +875,28 @@ namespace GlassCtrl
 			if((ATextImageRelation == TextImageRelation.TextAboveImage) || 
 				(ATextImageRelation == TextImageRelation.ImageAboveText)) 
 				CA = ContentAlignment.TopCenter;	
-			e.TextRenderingHint = ATextRendering;
+			graphics.TextRenderingHint = ATextRendering;
 			TextRect.X = TextRect.X + PX;
 			TextRect.Y = TextRect.Y + PY;
-			TextRect.Width = TextRect.Width;
-			TextRect.Height = TextRect.Height;
 			if((ATextBlink == false) || 
 				((ATextBlink == true) && (ATextBlinkState == BlinkState.Show)))
 			{
 				GfxLib.Draw.TextRectWithShadow(
-					e, AText, AFont, TheForeColor, ATextShadowColor, ATextShadowDepth, TextRect, 
+					graphics, AText, AFont, TheForeColor, ATextShadowColor, ATextShadowDepth, TextRect, 
 					CA, ATextRendering, StringTrimming.EllipsisCharacter);
 			}
 			if((ATextBlink == false) || 
 				((ATextBlink == true) && (ATextBlinkState == BlinkState.Show)))
 			{
-				e.DrawString(ASubText, Text.AdjustToNormalFontSize(e, ASubTextFont), 
-					new SolidBrush(ASubTextShadowColor), (float)(TextPos.X + PX + ASubTextShadowDepth), 
-					(float)((TextPos.Y + e.MeasureString(AText, AFont).Height) + 
-					AText2SubTextSpacing + PY + ASubTextShadowDepth), 
+				graphics.DrawString(ASubText, Text.AdjustToNormalFontSize(graphics, ASubTextFont), 
+					new SolidBrush(ASubTextShadowColor), TextPos.X + PX + ASubTextShadowDepth, 
+					TextPos.Y + graphics.MeasureString(AText, AFont).Height + 
+					AText2SubTextSpacing + PY + ASubTextShadowDepth, 
 					sf);
-				e.DrawString(ASubText, Text.AdjustToNormalFontSize(e, ASubTextFont), 
-					new SolidBrush(LSubTextColor), (float)(TextPos.X + PX), 
-					(float)((TextPos.Y + e.MeasureString(AText, AFont).Height) + 
-					AText2SubTextSpacing + PY), 
+				graphics.DrawString(ASubText, Text.AdjustToNormalFontSize(graphics, ASubTextFont), 
+					new SolidBrush(LSubTextColor), TextPos.X + PX, 
+					TextPos.Y + graphics.MeasureString(AText, AFont).Height + 
+					AText2SubTextSpacing + PY, 
 					sf);
 			}
 		}
