@@ -159,7 +159,6 @@ namespace CustomGrid
         public static void FlatWebCellBackground(Graphics g, Rectangle CellRect , Color CellColor, Color BorderColor, bool DrawVerticalLine, bool DrawHorizontalLine)
         {
             g.FillRectangle(new SolidBrush(Color.White), CellRect);
-            Color topColor = CellColor;
             g.FillRectangle(new SolidBrush(CellColor), CellRect);
 
             if (DrawVerticalLine)
@@ -208,23 +207,22 @@ namespace CustomGrid
         /// </summary>
         public static void FlatWebHeaderCell(DataGridViewCellPaintingEventArgs e, ModDataGridView _DataGridView)
         {
-            Color BackColor = Color.White;
-            Color BorderColor = Color.FromArgb(230, 230, 230);
+            Color BorderColor = Color.White;
+            Color BackColor = Color.FromArgb(230, 230, 230);
 
 
 
 
             Rectangle rect = new Rectangle(e.CellBounds.Left, e.CellBounds.Top, e.CellBounds.Width, e.CellBounds.Height);
             e.Graphics.FillRectangle(new SolidBrush(Color.White), rect);
-            Color topColor = BorderColor;
 
 
-            e.Graphics.FillRectangle(new SolidBrush(topColor), rect);
+            e.Graphics.FillRectangle(new SolidBrush(BackColor), rect);
 
             if (e.ColumnIndex != DataBaseLib.DataGrid.GetLastVisibleColumnIndex(_DataGridView))
-                e.Graphics.DrawLine(new Pen(BackColor, 1f), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height - 1));
+                e.Graphics.DrawLine(new Pen(BorderColor, 1f), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height - 1));
 
-            e.Graphics.DrawLine(new Pen(BackColor, 1f), new Point(e.CellBounds.Left, e.CellBounds.Top + e.CellBounds.Height - 1), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height - 1));
+            e.Graphics.DrawLine(new Pen(BorderColor, 1f), new Point(e.CellBounds.Left, e.CellBounds.Top + e.CellBounds.Height - 1), new Point(e.CellBounds.Left + e.CellBounds.Width - 1, e.CellBounds.Top + e.CellBounds.Height - 1));
             if (_DataGridView.Columns[e.ColumnIndex].SortMode != DataGridViewColumnSortMode.NotSortable)
             {
                 if (_DataGridView.Columns[e.ColumnIndex] == _DataGridView.SortedColumn)
@@ -259,9 +257,9 @@ namespace CustomGrid
             int x = 0;
             // Top uses DisplayRectangle width and the ShadowMargin.Top offset. The other edges use
             // the control's Width and Height.
-            int width = (int)_DataGridView.DisplayRectangle.Width;
+            int width = _DataGridView.DisplayRectangle.Width;
             int y = 0;
-            int height = (int)_DataGridView.Height;
+            int height = _DataGridView.Height;
 
             //Top
             y = _DataGridView.ShadowMargin.Top;
