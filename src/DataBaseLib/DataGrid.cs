@@ -140,9 +140,7 @@ namespace DataBaseLib
 			            if (AGrid != null) {
 			                if (AGrid.Columns.Count > 0) {
 			                    int lFirstVisible = 0;
-			                    System.Windows.Forms.DataGridViewColumn lColumnItem;
-			                    foreach (object lObjColumnItem in AGrid.Columns) {
-			                        lColumnItem = (System.Windows.Forms.DataGridViewColumn)lObjColumnItem;
+			                    foreach (System.Windows.Forms.DataGridViewColumn lColumnItem in AGrid.Columns) {
 			                        if (lColumnItem.DisplayIndex == 0) {
 			                            lFirstVisible = lColumnItem.Index;
 			                            break;
@@ -151,8 +149,7 @@ namespace DataBaseLib
 			                    // Frozen or hidden columns cannot be used as the first scrolling
 			                    // column, so the scroll is skipped for them.
 			                    if (!AGrid.Columns[lFirstVisible].Frozen && AGrid.Columns[lFirstVisible].Visible) AGrid.FirstDisplayedScrollingColumnIndex = lFirstVisible;
-			                    foreach (object lObjColumnItem in AGrid.Columns) {
-			                        lColumnItem = (System.Windows.Forms.DataGridViewColumn)lObjColumnItem;
+			                    foreach (System.Windows.Forms.DataGridViewColumn lColumnItem in AGrid.Columns) {
 			                        lColumnItem.Visible = false;
 			                    }
 			                }
@@ -246,14 +243,12 @@ namespace DataBaseLib
 			                HideAllColumns(AGrid);
 			                int i = 0;
 			                if (AGrid.Columns.Count > 0) {
-			                    string l;
 			                    string fld;
 			                    string lColumnHeaderText;
 			                    string lColumnName;
 			                    int lColumnWidth;
 			                    foreach (string lString in AColumnsName) {
-			                        l = lString;
-			                        fld = l;
+			                        fld = lString;
 			                        lColumnHeaderText = "";
 			                        // The header text is removed before the width is parsed, so a
 			                        // colon inside the header does not reach the Name:Width split.
