@@ -95,8 +95,7 @@ namespace RegistryLib
         {
             // The file sits beside the executable, so its location follows wherever the program is
             // run from.
-            string _FileName = Path.GetDirectoryName(Application.ExecutablePath) + "\\ConfigApp.xml";
-            return _FileName;
+            return Path.GetDirectoryName(Application.ExecutablePath) + "\\ConfigApp.xml";
         }
 
         /// <summary>
