@@ -11,16 +11,13 @@ namespace XmlConfigLib
         public static string OpenDataSet()
         {
             // Every document begins with this, and CloseDataSet ends it.
-            string _Result =
-            "<?xml version='1.0'?>\r\n" +
-            "<DataSet>\r\n";
-            return _Result;
+            return "<?xml version='1.0'?>\r\n" +
+                "<DataSet>\r\n";
         }
 
         public static string CloseDataSet()
         {
-            string _Result = "</DataSet>";
-            return _Result;
+            return "</DataSet>";
         }
 
         /// <summary>
@@ -29,50 +26,40 @@ namespace XmlConfigLib
         /// </summary>
         public static string OpenSchema()
         {
-            string _Result =
-            "<xs:schema id='DataSet' xmlns='' xmlns:xs='http://www.w3.org/2001/XMLSchema' xmlns:msdata='urn:schemas-microsoft-com:xml-msdata'>\r\n" +
-            "<xs:element name='DataSet' msdata:IsDataSet='true' msdata:UseCurrentLocale='true'>\r\n" +
-            "<xs:complexType>\r\n" +
-            "<xs:choice minOccurs='0' maxOccurs='unbounded'>\r\n" ;
-            
-            return _Result;
+            return "<xs:schema id='DataSet' xmlns='' xmlns:xs='http://www.w3.org/2001/XMLSchema' xmlns:msdata='urn:schemas-microsoft-com:xml-msdata'>\r\n" +
+                "<xs:element name='DataSet' msdata:IsDataSet='true' msdata:UseCurrentLocale='true'>\r\n" +
+                "<xs:complexType>\r\n" +
+                "<xs:choice minOccurs='0' maxOccurs='unbounded'>\r\n" ;
         }
 
         public static string CloseSchema()
         {
-            string _Result = 
-            "</xs:choice>\r\n" +
-            "</xs:complexType>\r\n" +
-            "</xs:element>\r\n" +
-            "</xs:schema>\r\n";
-
-            return _Result;
+            return "</xs:choice>\r\n" +
+                "</xs:complexType>\r\n" +
+                "</xs:element>\r\n" +
+                "</xs:schema>\r\n";
         }
 
         public static string OpenTable(string aTableName)
         {
-            string _Result = "<" + aTableName + ">\r\n";
-            return _Result;
+            return "<" + aTableName + ">\r\n";
         }
 
         public static string CloseTable(string aTableName)
         {
-            string _Result = "</" + aTableName + ">\r\n";
-            return _Result;
+            return "</" + aTableName + ">\r\n";
         }
 
         public static string SetData(string aFieldName, string aValue)
         {
-            string _Result = "<" + aFieldName + ">"+ aValue + "</" + aFieldName + ">\r\n";
-            return _Result;
+            return "<" + aFieldName + ">"+ aValue + "</" + aFieldName + ">\r\n";
         }
 
         public static string SetData(string aFieldName, decimal aValue)
         {
             // Always writes two decimal places with a dot. For example, 1234.5 gives "1234.50",
             // even under a culture that uses a comma as the decimal separator.
-            string _Result = "<" + aFieldName + ">" + aValue.ToString("0.00").Replace(",", ".") + "</" + aFieldName + ">\r\n";
-            return _Result;
+            return "<" + aFieldName + ">" + aValue.ToString("0.00").Replace(",", ".") + "</" + aFieldName + ">\r\n";
         }
     }
 }
