@@ -90,9 +90,7 @@ namespace AppLib     // Personalisée
         }
         public static int GetVersionToInt()
         {
-            int Result = -1;
-            Result = Convert.ToInt32(GetShortVersionString().Replace(".", "").Replace(",", ""));
-            return Result;
+            return Convert.ToInt32(GetShortVersionString().Replace(".", "").Replace(",", ""));
         }
         public static string GetShortVersionString()
         {
