@@ -173,9 +173,7 @@ namespace AgentPim
                         OpacityMove = OpacityMoveType.Inc;
                         Timer_Opacity.Enabled = true;
 
-                        string xml = Alarm.GetXmlDataSet();
-
-                        AlarmListCtrl.XmlDataSetString = xml;
+                        AlarmListCtrl.XmlDataSetString = Alarm.GetXmlDataSet();
                         
                         AlarmListCtrl.RefreshList(-1);
 
@@ -203,30 +201,30 @@ namespace AgentPim
         {
             System.Windows.Forms.Application.DoEvents();
 
-            int a;
+            int Step;
 
             switch (FormMove)
             {
                 case FormMoveType.Up: // Remonter la fenêtre de la barre des taches vers le haut
-                    a = 10;
+                    Step = 10;
                     // The window rises 10 pixels per tick until two thirds of its height show
                     // above the working area bottom. It then slows to 3 pixels per tick until
                     // fully shown.
-                    if (this.Top <= Screen.PrimaryScreen.WorkingArea.Height - (this.Height / 3) * 2) a = 3;
-                    this.Top -= a;
+                    if (this.Top <= Screen.PrimaryScreen.WorkingArea.Height - (this.Height / 3) * 2) Step = 3;
+                    this.Top -= Step;
                     if (this.Top <= Screen.PrimaryScreen.WorkingArea.Height - this.Height) Timer_Move.Enabled = false;
                     break;
 
                 case FormMoveType.Down: // Descendre la fenêtre vers la barre des taches
-                    a = 3;
+                    Step = 3;
                     // On the way down, the window first moves up 3 pixels per tick. Once it is 15
                     // pixels above its resting position, ReboundEffect is cleared and it descends.
-                    if (ReboundEffect) a = -3;
+                    if (ReboundEffect) Step = -3;
 
                     if (ReboundEffect)
                         if (this.Top <= Screen.PrimaryScreen.WorkingArea.Height - this.Height - 15)
                         {
-                            a = 3;
+                            Step = 3;
                             ReboundEffect = false;
                         }
 
@@ -234,10 +232,10 @@ namespace AgentPim
                     // drops 6 pixels per tick. This overrides both the rebound and the slow step.
                     if (this.Top > Screen.PrimaryScreen.WorkingArea.Height - (this.Height / 3) * 2)
                     {
-                        a = 6;
+                        Step = 6;
                     }
 
-                    this.Top += a;
+                    this.Top += Step;
                     //
                     // Fin de descente et fermeture des feuilles actives
                     //
