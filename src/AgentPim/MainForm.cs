@@ -81,10 +81,10 @@ namespace AgentPim
                 // Recherche de l'emplacement du dossier des données
                 //
                 AppLib.AppData.DataLocationDir = AppLib.Path.DataLocationDir.Root; // Valeur par défaut
-                // Order matters. The default is set first, then the value from Setting.ini, then
+                // Order matters. The default is set first, then the value from DataDir.ini, then
                 // the USB override. Only a location other than Application is resolved to a data
                 // location and directory.
-                AppLib.AppData.DataLocationDir = AppLib.Path.GetDataLocationDirFromIniFile(AppLib.AppData.DataLocationDir); // Valeur trouvé dans le fichier 'Setting.ini'
+                AppLib.AppData.DataLocationDir = AppLib.Path.GetDataLocationDirFromIniFile(AppLib.AppData.DataLocationDir); // Valeur trouvé dans le fichier 'DataDir.ini'
                 // Si le logiciel est sur une clé USB, forcer les données dans le dossier application
                 if (CommonLib.Disk.IsUsb(AppLib.Path.Software()[0].ToString())) AppLib.AppData.DataLocationDir = AppLib.Path.DataLocationDir.Application;
                 if (AppLib.AppData.DataLocationDir != AppLib.Path.DataLocationDir.Application)
